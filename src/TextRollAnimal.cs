@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+class TextRollAnimal : MonoBehaviour
+{
+
+
+    int mOldScore;
+    public int newScore;
+
+    Sequence mScoreSequence;
+    public Text currentScoreText;
+
+    void Awake()
+    {
+        // Auto-kill is off so the sequence is not destroyed when it completes and can keep taking
+        // appends from later RollAnim calls.
+        mScoreSequence = DOTween.Sequence();
+        mScoreSequence.SetAutoKill(false);
+    }
+
+    public void RollAnim()
+    {
+        //此处使用Sequence。Sequence中添加的动画可以依次进行 或者依次进行
+        mScoreSequence.Append(DOTween.To((value) =>
+        {
+            // Floor drops the fractional part of the tweened value, so 12.7 shows as "12".
+            double v = Math.Floor(value);
+            currentScoreText.text = v + "";
+        }, mOldScore, newScore, 0.4f));
+
+        // The next roll starts from the score this one targets.
+        mOldScore = newScore;
+    }
+
+
+    public void TextRollAnim(Sequence sequene,Text textLabel,int oldNum, int newNum,float rollTime)
+    {
+        //此处使用Sequence。Sequence中添加的动画可以依次进行 或者依次进行
+        sequene.Append(DOTween.To((value) =>
+        {
+            double v = Math.Floor(value);
+            textLabel.text = v + "";
+        }, oldNum, newNum, rollTime));
+
+    }
+
+}
