@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class CoreJobTests
+{
+    public CoreJobTests() { EngineHost.Reset(); }
+
+    [Fact]
+    public void EntryButtonsLoadTheirScenes()
+    {
+        new GameObject("entry", typeof(Entry));
+        EngineHost.RunFrame();
+        Assert.Null(EngineHost.LoadedLevel);
+        foreach (var (y, scene) in new[] { (150f, "AnalyticsEntry"), (350f, "PushDemo"), (550f, "SocialDemo") })
+        {
+            EngineHost.ClickGUI(new Vector2(400, y));
+            EngineHost.RunFrame();
+            Assert.Equal(scene, EngineHost.LoadedLevel);
+        }
+    }
+
+    [Fact]
+    public void TextRollAnimalRollsOneScoreAfterAnother()
+    {
+        var text = new GameObject("score", typeof(Text)).GetComponent<Text>();
+        var roll = new GameObject("roll").AddComponent<TextRollAnimal>();
+        roll.currentScoreText = text;
+        roll.newScore = 100;
+        roll.RollAnim();
+        EngineHost.RunFrames(12, 0.0167f);
+        var midway = int.Parse(text.text);
+        Assert.InRange(midway, 1, 99);
+        EngineHost.RunFrames(20, 0.0167f);
+        Assert.Equal("100", text.text);
+
+        // The next roll starts from the score the last one reached, and plays after it once appended.
+        roll.newScore = 40;
+        roll.RollAnim();
+        EngineHost.RunFrame(0.2f);
+        Assert.InRange(int.Parse(text.text), 41, 99);
+        EngineHost.RunFrame(0.3f);
+        Assert.Equal("40", text.text);
+    }
+}
