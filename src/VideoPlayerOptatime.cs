@@ -10,7 +10,7 @@ public class VideoPlayerOptatime : MonoBehaviour
         videoPlayer = this.GetComponent<VideoPlayer>();
         if(videoPlayer == null)
         {
-            FindObjectOfType<VideoPlayer>().gameObject.AddComponent<VideoPlayer>();
+            videoPlayer = FindObjectOfType<VideoPlayer>().gameObject.AddComponent<VideoPlayer>();
         }
     }
 

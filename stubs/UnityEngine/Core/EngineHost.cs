@@ -81,6 +81,7 @@ namespace UnityEngine
                 s_Last[b] = s_Buttons[b];
             }
 
+            Canvas.ForceUpdateCanvases();
             foreach (var c in Behaviours()) if (!c.m_Started && c.m_Enabled) { c.m_Started = true; c.Message("Start"); }
             if (s_Down[0]) SendMouseDown();
             foreach (var c in Behaviours()) if (c.m_Enabled) c.Message("Update");

@@ -115,3 +115,14 @@ namespace UnityEngine.Serialization
         public FormerlySerializedAsAttribute(string oldName) { }
     }
 }
+
+// UIImageGray names these namespaces in its usings and uses nothing in them.
+namespace UnityEngine.U2D
+{
+    public class SpriteAtlas : Object { }
+}
+
+namespace UnityEngine.Sprites
+{
+    public static class DataUtility { }
+}
