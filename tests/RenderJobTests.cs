@@ -189,7 +189,6 @@ public class RenderJobTests
     public void SkinVertAndVertToUVPackPositionsIntoUV2AndUV3()
     {
         var mesh = Triangle(3);
-        new GameObject("filter", typeof(MeshFilter)).GetComponent<MeshFilter>().sharedMesh = mesh;
         new GameObject("filter", typeof(MeshFilter), typeof(SkinVert)).GetComponent<MeshFilter>().sharedMesh = mesh;
         var skinned = Triangle(5);
         new GameObject("skin", typeof(SkinnedMeshRenderer), typeof(VertToUV)).GetComponent<SkinnedMeshRenderer>().sharedMesh = skinned;
@@ -337,6 +336,7 @@ public class RenderJobTests
         var p = hand.handPrefab.transform;
         Assert.Equal(-0.5f, p.position.z, 3);
         Assert.InRange(p.position.x, 0.01f, 0.1f); // the first ray, right of and below the pointer
+        Assert.InRange(p.position.y, -0.1f, -0.01f);
         Near(Vector3.back, p.forward, 0.05f);
 
         EngineHost.MousePosition = new Vector3(10, 10, 0);

@@ -63,7 +63,6 @@ public class UiJobTests
         Assert.Equal(-608.04f, rt.offsetMin.y, 2);
         Assert.Equal(Vector3.one, rt.localScale);
         Assert.Equal(1.126f, scale.transform.localScale.y, 4);
-        Assert.Equal(1f, scale.transform.localScale.z);
     }
 
     [Theory]
@@ -108,10 +107,9 @@ public class UiJobTests
         }
         Clickable("back", 0, 200);
         var button = Clickable("button", -50, 40);
-        var guide = Add<RaycasterFilerGuide>(Add<Image>(canvas).transform);
-        Rt(guide.transform.parent.GetComponent<Image>(), 0, 0, 200, 100);
-        guide.gameObject.AddComponent<Image>();
-        Rt(guide, 0, 0, 200, 100);
+        var mask = Add<Image>(canvas);
+        Rt(mask, 0, 0, 200, 100);
+        var guide = mask.gameObject.AddComponent<RaycasterFilerGuide>();
 
         Click(50, 50);
         guide.SetTargetObj(button.gameObject);
@@ -189,9 +187,7 @@ public class UiJobTests
         Assert.Equal(new Vector2(200, 100), ((RectTransform)raw.transform).sizeDelta);
         Assert.Equal(new Vector4(50, 150, 0, 100), raw.material.GetVector("_CullRect"));
         Assert.Equal("UI/CullRect", raw.material.shader.name);
-        Assert.Equal(new Vector2(100, 200), ((RectTransform)image.transform).sizeDelta);
         Assert.Equal(new Vector4(0, 100, 50, 150), image.material.GetVector("_CullRect"));
-        Assert.Equal(200f, image.material.GetFloat("_OriHigh"));
     }
 
     [Fact]

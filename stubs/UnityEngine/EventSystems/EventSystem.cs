@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.EventSystems): the mouse as the only pointer, UI raycasts against the
-// rects of the graphics under a canvas, and event delivery to the handler interfaces.
+// Stand-in for the Unity engine (UnityEngine.EventSystems): mouse pointer events, UI raycasts, handler dispatch.
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.EventSystems.EventTrigger): each pointer event the object receives is
-// passed to the callbacks of the entries with its EventTriggerType.
+// Stand-in for the Unity engine (UnityEngine.EventSystems.EventTrigger): entries called by EventTriggerType.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.Events): runtime listeners only, called in the order they were added.
+// Stand-in for the Unity engine (UnityEngine.Events): runtime listeners, called in the order they were added.
 using System;
 using System.Collections.Generic;
 

@@ -26,7 +26,11 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
 
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public Color color
+        {
+            get { var v = GetVector("_Color"); return new Color(v.x, v.y, v.z, v.w); }
+            set { SetColor("_Color", value); }
+        }
 
         internal override void OnCloned()
         {
@@ -39,12 +43,6 @@ namespace UnityEngine
         public void SetVector(string name, Vector4 value) { m_Vectors[name] = value; }
         public Vector4 GetVector(string name) { return m_Vectors.TryGetValue(name, out var v) ? v : Vector4.zero; }
         public void SetColor(string name, Color value) { m_Vectors[name] = new Vector4(value.r, value.g, value.b, value.a); }
-
-        public Color GetColor(string name)
-        {
-            var v = GetVector(name);
-            return new Color(v.x, v.y, v.z, v.w);
-        }
     }
 
     // The shaders are the project's own, src/Shaders/*.shader, copied beside the assembly by the build.

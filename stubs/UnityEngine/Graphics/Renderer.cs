@@ -30,7 +30,7 @@ namespace UnityEngine
         public Material material
         {
             get { Instance(); return sharedMaterial; }
-            set { sharedMaterial = value; }
+            set { materials = new[] { value }; }
         }
 
         public Material[] materials
@@ -83,7 +83,12 @@ namespace UnityEngine
         {
             get
             {
-                if (!m_Instanced && m_Mesh != null) m_Mesh = Instantiate(m_Mesh);
+                if (!m_Instanced && m_Mesh != null)
+                {
+                    var copy = Instantiate(m_Mesh);
+                    copy.name = m_Mesh.name + " Instance";
+                    m_Mesh = copy;
+                }
                 m_Instanced = true;
                 return m_Mesh;
             }

@@ -34,23 +34,13 @@ namespace UnityEngine
             if (textureFormat == TextureFormat.RGB24) SetPixels32(m_Pixels);
         }
 
-        public TextureFormat format { get { return m_Format; } }
-
         internal override void OnCloned() { m_Pixels = (Color32[])m_Pixels.Clone(); }
 
         // Coordinates outside the texture repeat, as with the default wrap mode.
-        public Color GetPixel(int x, int y)
-        {
-            x = ((x % m_Width) + m_Width) % m_Width;
-            y = ((y % m_Height) + m_Height) % m_Height;
-            return m_Pixels[y * m_Width + x];
-        }
+        int Index(int x, int y) { return ((y % m_Height) + m_Height) % m_Height * m_Width + ((x % m_Width) + m_Width) % m_Width; }
 
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (x < 0 || y < 0 || x >= m_Width || y >= m_Height) return;
-            Store(y * m_Width + x, color);
-        }
+        public Color GetPixel(int x, int y) { return m_Pixels[Index(x, y)]; }
+        public void SetPixel(int x, int y, Color color) { Store(Index(x, y), color); }
 
         public Color[] GetPixels() { return Array.ConvertAll(m_Pixels, c => (Color)c); }
         public Color32[] GetPixels32() { return (Color32[])m_Pixels.Clone(); }

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (Physics, colliders): plain, nothing is simulated; raycasts against box and sphere
-// colliders are computed for real.
+// Stand-in for the Unity engine (Physics, colliders): plain, nothing is simulated; raycasts on box and sphere colliders are real.
 namespace UnityEngine
 {
     public class Collider : Component

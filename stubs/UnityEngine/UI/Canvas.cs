@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (Canvas, RenderMode, RectTransformUtility): plain, nothing is drawn; a root overlay
-// canvas covers the screen, and screen points map to rects through the canvas camera (none for overlay).
+// Stand-in for the Unity engine (Canvas, RenderMode, RectTransformUtility): plain, nothing is drawn.
 namespace UnityEngine
 {
     public enum RenderMode

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.UI graphics: Graphic, MaskableGraphic, Image, RawImage, Text): plain,
-// nothing is drawn; colour, material, texture and raycast state are kept and read back.
+// Stand-in for the Unity engine (UnityEngine.UI Graphic, Image, RawImage, Text): plain, nothing is drawn.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI

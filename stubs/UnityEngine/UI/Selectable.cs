@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.UI controls: Selectable, Toggle, InputField): plain, nothing is drawn;
-// values, events and typed input behave as in the engine.
+// Stand-in for the Unity engine (UnityEngine.UI Selectable, Toggle, InputField): plain, nothing is drawn.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
