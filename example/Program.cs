@@ -21,7 +21,11 @@ static class Program
         var writer = label.GetComponent<TypeTextWriter>();
         writer.fSpeed = 10;
         writer.onFinish = () => Console.WriteLine("TypeTextWriter finished: \"" + label.GetComponent<Text>().text + "\"");
-        writer.StartEffect("Hello, Lua!");
+
+        // The game's Lua starts through LuaManager and drives a bound component.
+        var lua = new GameObject("GameManager").AddComponent<LuaFramework.LuaManager>();
+        lua.LuaState["writer"] = writer;
+        lua.DoString("writer.fSpeed = 10 writer:StartEffect('Hello, Lua!')");
 
         EngineHost.MousePosition = camera.GetComponent<Camera>().WorldToScreenPoint(cube.transform.position);
         EngineHost.SetMouseButton(0, true);

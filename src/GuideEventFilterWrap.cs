@@ -1,3 +1,5 @@
+using UnityEngine.UI;
+
 /// <summary>
 /// Lua binding for the tutorial click filter. Its base is registered as UnityEngine.UI.Graphic, so
 /// Graphic members not bound here resolve through that binding.

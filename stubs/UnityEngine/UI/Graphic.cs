@@ -114,6 +114,27 @@ namespace UnityEngine.UI
         string m_Text = string.Empty;
 
         public virtual string text { get { return m_Text; } set { m_Text = value ?? string.Empty; SetVerticesDirty(); } }
+        public int fontSize { get; set; } = 14;
+
+        // Plain font metrics: every character advances half the font size, a line is fontSize high, no wrapping.
+        internal float GetCharAdvance(char c) { return fontSize * 0.5f; }
+
+        public virtual float preferredWidth
+        {
+            get
+            {
+                float width = 0f;
+                foreach (string line in text.Split('\n'))
+                {
+                    float w = 0f;
+                    foreach (char c in line) w += GetCharAdvance(c);
+                    width = Mathf.Max(width, w);
+                }
+                return width;
+            }
+        }
+
+        public virtual float preferredHeight { get { return text.Split('\n').Length * fontSize; } }
     }
 }
 

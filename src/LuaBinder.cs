@@ -1,0 +1,35 @@
+using LuaInterface;
+
+/// <summary>
+/// Registers every wrap into a LuaState, each class table inside the module of its C# namespace
+/// (global ones in the global table), as the scripts name them: CameraZone,
+/// UnityEngine.UI.GuideEventFilter, DG.Tweening.Core.ABSSequentiable ...
+/// </summary>
+public static class LuaBinder
+{
+    public static void Bind(LuaState L)
+    {
+        L.BeginModule(null);
+        CameraZoneWrap.Register(L);
+        ColliderAgent2DWrap.Register(L);
+        SkinnedMeshCombineWrap.Register(L);
+        SpriteGIFWrap.Register(L);
+        TouchHandWrap.Register(L);
+        TouchModeWrap.Register(L);
+        TypeTextWriterWrap.Register(L);
+        UICaptureWrap.Register(L);
+        L.BeginModule("UnityEngine");
+        L.BeginModule("UI");
+        GuideEventFilterWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.BeginModule("DG");
+        L.BeginModule("Tweening");
+        L.BeginModule("Core");
+        DG_Tweening_Core_ABSSequentiableWrap.Register(L);
+        L.EndModule();
+        L.EndModule();
+        L.EndModule();
+        L.EndModule();
+    }
+}
