@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using LuaFramework;
 using UnityEngine.UI;
@@ -23,7 +24,13 @@ class UpdateMain : MonoBehaviour
     /// </summary>
     public void CheckExtractResource()
     {
-        
+        // Already extracted when the data folder holds files.txt, which is copied last.
+        if (File.Exists(Util.DataPath + "files.txt"))
+        {
+            OnInitialize();
+            return;
+        }
+        updateManagerHelper = new UpdateManagrHelper(Util.AppContentPath, Util.DataPath, OnInitialize);
     }
     /// <summary>
     /// Calls are forwarded only while a helper is set. OnInitialize clears the helper, which stops
