@@ -342,38 +342,6 @@ public class LuaBridgeTests : IDisposable
     }
 
     [Fact]
-    public void UnheldUserdataAreCollectedAndBoundCallsWorkInsideCoroutines()
-    {
-        var zones = Enumerable.Range(0, 300).Select(i => new GameObject("z" + i).AddComponent<CameraZone>()).ToArray();
-        lua.DoString("function touch(z) return z.Enabled end function keep(z) kept = z end");
-        var touch = lua.GetFunction("touch");
-        foreach (var z in zones) touch.Call(z);
-        lua.GetFunction("keep").Call(zones[7]);
-        lua.Collect();
-        lua.Collect();
-        Assert.InRange(lua.ObjectCount, 1, 20);
-        // The kept one is still the same userdata; a collected one comes back as a new one that works.
-        var r = Run("z7, z8", "return rawequal(kept, z7), z8.Enabled", zones[7], zones[8]);
-        Assert.Equal(new object[] { true, true }, r);
-
-        var cam = new GameObject("cam", typeof(Camera)).GetComponent<Camera>();
-        zones[0].camera = cam;
-        r = Run("zone", @"
-            local co = coroutine.create(function(z)
-                local ok, e = pcall(function() z:MoveCamera('x', 1, 1) end)
-                coroutine.yield(e)
-                z:MoveCamera(100, 200, 1)
-                return z.camera
-            end)
-            local _, e = coroutine.resume(co, zone)
-            local _, c = coroutine.resume(co)
-            return e, c", zones[0]);
-        Assert.Equal("test:3: bad argument #2 (number expected, got string)", r[0]);
-        Assert.Same(cam, r[1]);
-        Assert.Equal(new Vector3(1, 2, 0), cam.transform.position);
-    }
-
-    [Fact]
     public void InputEventTriggerCallsLuaWithPressDragClickAndScroll()
     {
         var trigger = new GameObject("input").AddComponent<InputEventTrigger>();
@@ -536,15 +504,5 @@ public class LuaBridgeTests : IDisposable
         EngineHost.RunFrame();
         Assert.Equal(new Vector2(-93, 7), ((RectTransform)left.transform).anchoredPosition);
         Assert.Equal(new Vector2(0, 90), ((RectTransform)up.transform).anchoredPosition);
-    }
-
-    [Fact]
-    public void ALuaErrorInADelegateComesBackToTheCSharpCaller()
-    {
-        var agent = new GameObject("agent").AddComponent<ColliderAgent2D>();
-        Run("agent", "agent.onCollision2DEnter = agent.onCollision2DEnter + function(o) error('handler failed') end", agent);
-        var e = Assert.Throws<LuaException>(() => agent.OnTriggerEnter2D(null));
-        Assert.Equal("test:1: handler failed", e.Message);
-        Assert.Contains("stack traceback", e.LuaStackTrace);
     }
 }

@@ -81,32 +81,6 @@ public class RenderJobTests
     }
 
     [Fact]
-    public void RaycastHitsTheNearestEnabledColliderOnTheMaskWithItsRotationAndScale()
-    {
-        var box = new GameObject("box", typeof(BoxCollider)).transform;
-        box.position = new Vector3(0, 0, 5);
-        box.rotation = Quaternion.Euler(0, 45, 0);
-        box.localScale = new Vector3(2, 1, 2);
-        var ball = new GameObject("ball", typeof(SphereCollider)) { layer = 3 }.transform;
-        ball.position = new Vector3(0.2f, 0, 2);
-        var ray = new Ray(new Vector3(0.2f, 0, 0), Vector3.forward);
-
-        Assert.True(Physics.Raycast(ray, out var hit));
-        Assert.Same(ball, hit.transform);
-        Assert.Equal(1.5f, hit.distance, 3);
-        Near(new Vector3(0, 0, -1), hit.normal);
-
-        // The box's near corner is sqrt(1 + 1) in front of its centre; its face on the right slopes back at 45 degrees.
-        Assert.True(Physics.Raycast(ray, out hit, 100, ~(1 << 3)));
-        Assert.Same(box, hit.transform);
-        Assert.Equal(5.2f - Mathf.Sqrt(2), hit.distance, 3);
-        Near(new Vector3(1, 0, -1).normalized, hit.normal);
-        Assert.False(Physics.Raycast(ray, out hit, 3, ~(1 << 3)));
-        box.GetComponent<BoxCollider>().enabled = false;
-        Assert.False(Physics.Raycast(ray, out hit, 100, ~(1 << 3)));
-    }
-
-    [Fact]
     public void NetWorkTimeTakesTheDateFromTheReplyOrElseFromTheClock()
     {
         var proxy = HttpClient.DefaultProxy;

@@ -11,9 +11,6 @@ namespace LuaFramework
     {
         public static readonly ResourceManager Instance = new ResourceManager();
 
-        /// <summary>How many of the four calls have been made, for a host that wants to see them.</summary>
-        public int Calls { get; private set; }
-
         public void ForceMemClean()
         {
             Clean();
@@ -27,7 +24,6 @@ namespace LuaFramework
         /// <summary>Ends pending async loads: there are none.</summary>
         public void ForceAsyncEnd()
         {
-            Calls++;
         }
 
         public void MemCleanUp()
@@ -37,7 +33,6 @@ namespace LuaFramework
 
         void Clean()
         {
-            Calls++;
             LuaManager manager = LuaManager.Instance;
             if (manager != null) manager.LuaGC();
             GC.Collect();

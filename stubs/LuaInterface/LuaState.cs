@@ -335,12 +335,6 @@ namespace LuaInterface
             lua.GarbageCollector(KeraLua.LuaGC.Collect, 0);
         }
 
-        /// <summary>How many C# objects Lua holds right now.</summary>
-        public int ObjectCount
-        {
-            get { return slotOf.Count; }
-        }
-
         void CheckAlive()
         {
             if (disposed) throw new ObjectDisposedException("LuaState");
