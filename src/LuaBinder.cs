@@ -11,15 +11,20 @@ public static class LuaBinder
     {
         L.BeginModule(null);
         CameraZoneWrap.Register(L);
+        ColliderAgentWrap.Register(L);
         ColliderAgent2DWrap.Register(L);
         Draw2DUILineWrap.Register(L);
         FoldableMenuWrap.Register(L);
+        GrayGroupWrap.Register(L);
+        IniEnumDataWrap.Register(L);
         SkinnedMeshCombineWrap.Register(L);
         SpriteGIFWrap.Register(L);
         TouchHandWrap.Register(L);
         TouchModeWrap.Register(L);
         TypeTextWriterWrap.Register(L);
         UICaptureWrap.Register(L);
+        UnionAdMgrWrap.Register(L);
+        UnionAdMgr_IOSWrap.Register(L);
         L.BeginModule("FrameWorkUI");
         FrameWorkUI_EnhancedScrollerWrap.Register(L);
         FrameWorkUI_OnLongButtonWrap.Register(L);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (Time, Input, Screen, Application, Debug, GUI, Gizmos and the script attributes): plain,
+// Stand-in for the Unity engine (Time, Input, Screen, Application, TextAsset, Debug, GUI, Gizmos and the script attributes): plain,
 // with what a player or device would give set by the host through EngineHost.
 using System;
 using System.IO;
@@ -43,6 +43,12 @@ namespace UnityEngine
 
         [Obsolete("Use SceneManager.LoadScene")]
         public static void LoadLevel(string name) { EngineHost.LoadedLevel = name; }
+    }
+
+    public class TextAsset : Object
+    {
+        public TextAsset(string text) { this.text = text; }
+        public string text { get; }
     }
 
     public static class Debug

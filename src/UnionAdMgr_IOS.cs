@@ -1,0 +1,8 @@
+// The ad manager of the iOS build: UnionAdMgr's surface and code (its handler types, queue and UpdateCheck
+// are inherited), with its own shared instance.
+public class UnionAdMgr_IOS : UnionAdMgr
+{
+	static UnionAdMgr_IOS instance;
+
+	public static new UnionAdMgr_IOS Instance() { return instance ?? (instance = new UnionAdMgr_IOS()); }
+}
