@@ -2,11 +2,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-// How Draw2DUILine joins two points: a straight segment, or a smooth curve through all the points.
+// How Draw2DUILine joins two points: a straight segment.
 public enum Draw2DUILineType
 {
     Line,
-    Curve,
 }
 
 /// <summary>
@@ -78,7 +77,7 @@ public class Draw2DUILine : MonoBehaviour
         for (int i = 0; i < pixels.Length; i++) pixels[i] = baseLine && i < w ? BaseLineColor : BgColor;
         m_Texture.SetPixels32(pixels);
 
-        List<Vector2> pts = DrawLineType == Draw2DUILineType.Curve ? Smooth(m_Points) : m_Points;
+        List<Vector2> pts = m_Points;
         float total = 0f;
         for (int i = 1; i < pts.Count; i++) total += Vector2.Distance(pts[i - 1], pts[i]);
         float left = total * part;
@@ -95,22 +94,5 @@ public class Draw2DUILine : MonoBehaviour
             left -= len;
         }
         m_Texture.Apply();
-    }
-
-    // Catmull-Rom curve through the points, eight samples a span.
-    static List<Vector2> Smooth(List<Vector2> p)
-    {
-        var result = new List<Vector2>();
-        for (int i = 0; i + 1 < p.Count; i++)
-        {
-            Vector2 p0 = p[Mathf.Max(i - 1, 0)], p1 = p[i], p2 = p[i + 1], p3 = p[Mathf.Min(i + 2, p.Count - 1)];
-            for (int k = 0; k < 8; k++)
-            {
-                float t = k / 8f;
-                result.Add(0.5f * (2f * p1 + (p2 - p0) * t + (2f * p0 - 5f * p1 + 4f * p2 - p3) * (t * t) + (3f * p1 - p0 - 3f * p2 + p3) * (t * t * t)));
-            }
-        }
-        if (p.Count > 0) result.Add(p[p.Count - 1]);
-        return result;
     }
 }

@@ -3,25 +3,6 @@ using LuaInterface;
 using UnityEngine;
 using Xunit;
 
-// A LuaState bound by LuaBinder, for the tests that go through the wraps.
-public abstract class LuaTest : IDisposable
-{
-    protected readonly LuaState lua = new LuaState();
-
-    protected LuaTest()
-    {
-        EngineHost.Reset();
-        LuaBinder.Bind(lua);
-        lua.Start();
-    }
-
-    public void Dispose()
-    {
-        lua.Dispose();
-        EngineHost.Reset();
-    }
-}
-
 public class ColliderAgentTests : LuaTest
 {
     [Fact]

@@ -3,18 +3,14 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Draw2DUILineTests
+public class Draw2DUILineTests : LuaTest
 {
-    public Draw2DUILineTests() { EngineHost.Reset(); }
-
     [Fact]
     public void LuaPointsAreDrawnOverAnimTimeAndCleared()
     {
         var image = new GameObject("bg", typeof(RawImage)).GetComponent<RawImage>();
         image.rectTransform.sizeDelta = new Vector2(20, 10);
         var line = new GameObject("chart").AddComponent<Draw2DUILine>();
-        using var lua = new LuaState();
-        LuaBinder.Bind(lua);
         lua["line"] = line;
         lua["image"] = image;
         lua.DoString(@"line.BgImage = image

@@ -3,10 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class EmojiTextTests
+public class EmojiTextTests : LuaTest
 {
-    public EmojiTextTests() { EngineHost.Reset(); }
-
     [Fact]
     public void LuaTextWithTagsGetsEmojiImagesInPlace()
     {
@@ -15,8 +13,6 @@ public class EmojiTextTests
         var smile = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
         smile.name = "smile";
         label.emojis.Add(smile);
-        using var lua = new LuaState();
-        LuaBinder.Bind(lua);
         lua["label"] = label;
         lua.DoString("label.text = 'hi[smile]\\nok [cry]'; size = label:GetTextRealWidthAndHeight()");
         Assert.Equal("hi  \nok   ", label.text);

@@ -3,10 +3,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-public class FoldableMenuTests
+public class FoldableMenuTests : LuaTest
 {
-    public FoldableMenuTests() { EngineHost.Reset(); }
-
     static RectTransform Item(string name, float height)
     {
         var rt = (RectTransform)new GameObject(name, typeof(RectTransform)).transform;
@@ -26,8 +24,6 @@ public class FoldableMenuTests
         var content = menu.content = Item("content", 0);
         menu.parentRect = Item("parent", 30);
         menu.childRect = Item("child", 20);
-        using var lua = new LuaState();
-        LuaBinder.Bind(lua);
         lua["menu"] = menu;
         lua.DoString(@"log = ''
             local function name(go) return '=' .. tostring(go):match('%S+') end

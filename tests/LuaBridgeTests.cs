@@ -8,26 +8,15 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static TestScene;
 
 // The Lua bridge (issue 3): Lua scripts in a LuaState bound by LuaBinder reach the bound classes,
 // and the components that call Lua (LuaFunction, Util.CallMethod) run as the engine runs them.
-public class LuaBridgeTests : IDisposable
+public class LuaBridgeTests : LuaTest
 {
-    readonly LuaState lua;
-
     public LuaBridgeTests()
     {
-        EngineHost.Reset();
         EngineHost.SetScreenSize(200, 100);
-        lua = new LuaState();
-        LuaBinder.Bind(lua);
-        lua.Start();
-    }
-
-    public void Dispose()
-    {
-        lua.Dispose();
-        EngineHost.Reset();
     }
 
     // Defines `function name(...) body end` and calls it with args, returning its results.
@@ -36,36 +25,6 @@ public class LuaBridgeTests : IDisposable
         lua.DoString("function __test(" + args + ")" + body + "\nend", "test");
         return lua.GetFunction("__test").Call(values);
     }
-
-    static T Add<T>(Transform parent, Action<T> setup = null) where T : Component
-    {
-        var go = new GameObject(typeof(T).Name, typeof(RectTransform));
-        go.SetActive(false);
-        go.transform.SetParent(parent, false);
-        var c = go.AddComponent<T>();
-        setup?.Invoke(c);
-        go.SetActive(true);
-        return c;
-    }
-
-    static RectTransform Rt(Component c, float x, float y, float w, float h)
-    {
-        var rt = (RectTransform)c.transform;
-        rt.anchoredPosition = new Vector2(x, y);
-        rt.sizeDelta = new Vector2(w, h);
-        return rt;
-    }
-
-    static void Click(float x, float y)
-    {
-        EngineHost.MousePosition = new Vector3(x, y, 0);
-        EngineHost.SetMouseButton(0, true);
-        EngineHost.RunFrame();
-        EngineHost.SetMouseButton(0, false);
-        EngineHost.RunFrame();
-    }
-
-    static Sprite MakeSprite(int w, int h) { return Sprite.Create(new Texture2D(w, h), new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f)); }
 
     [Fact]
     public void CameraZoneMoveCameraMovesTheCameraAndItsFieldsReadAndWrite()
@@ -273,31 +232,6 @@ public class LuaBridgeTests : IDisposable
         Assert.Equal((20, 10), (tex.width, tex.height));
     }
 
-    static Mesh Triangle(float z)
-    {
-        var mesh = new Mesh
-        {
-            vertices = new[] { new Vector3(0, 0, z), new Vector3(1, 0, z), new Vector3(0, 1, z) },
-            normals = new[] { Vector3.back, Vector3.back, Vector3.back },
-            tangents = new[] { new Vector4(1, 0, 0, -1), new Vector4(1, 0, 0, -1), new Vector4(1, 0, 0, -1) },
-            uv = new[] { Vector2.zero, Vector2.right, Vector2.up },
-            boneWeights = new[] { new BoneWeight { weight0 = 1 }, new BoneWeight { weight0 = 1 }, new BoneWeight { weight0 = 1 } },
-            bindposes = new[] { Matrix4x4.Translate(new Vector3(0, 0, z)) },
-        };
-        mesh.SetTriangles(new[] { 0, 1, 2 }, 0);
-        mesh.AddBlendShapeFrame("grow", 100, new Vector3[3], new Vector3[3], new Vector3[3]);
-        return mesh;
-    }
-
-    static Transform Part(string name, Mesh mesh, Transform bone)
-    {
-        var smr = new GameObject(name, typeof(SkinnedMeshRenderer)).GetComponent<SkinnedMeshRenderer>();
-        smr.sharedMesh = mesh;
-        smr.bones = new[] { bone };
-        smr.sharedMaterial = new Material((Shader)null);
-        return smr.transform;
-    }
-
     [Fact]
     public void SkinnedMeshCombineCombinesAndClearsPartsThroughItsBinding()
     {
@@ -305,9 +239,9 @@ public class LuaBridgeTests : IDisposable
         var root = new GameObject("root").transform;
         var hip = new GameObject("hip").transform;
         hip.SetParent(root);
-        var main = Part("main", new Mesh { bindposes = new[] { Matrix4x4.identity } }, hip);
-        var hat = Part("hat", Triangle(1), new GameObject("hip").transform);
-        var coat = Part("coat", Triangle(2), new GameObject("hip").transform);
+        var main = Part("main", new Mesh { bindposes = new[] { Matrix4x4.identity } }, hip, null);
+        var hat = Part("hat", Triangle(1), new GameObject("hip").transform, new Material((Shader)null));
+        var coat = Part("coat", Triangle(2), new GameObject("hip").transform, new Material((Shader)null));
         var r = Run("body, root, main, hat, coat", @"
             body:CombineParts(root, main, { hat, coat }, { 0 })
             local ok, e = pcall(function() body:CombineParts(root, main, { hat, 'coat' }, { 0 }) end)

@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-public class OnLongButtonTests
+public class OnLongButtonTests : LuaTest
 {
     readonly OnLongButton btn;
     readonly List<string> log = new List<string>();
@@ -14,7 +14,6 @@ public class OnLongButtonTests
     // A 100x100 button at the screen's centre, under the mouse, with the engine's event system.
     public OnLongButtonTests()
     {
-        EngineHost.Reset();
         new GameObject("events", typeof(EventSystem));
         var go = new GameObject("btn", typeof(RectTransform), typeof(Image), typeof(OnLongButton));
         go.transform.SetParent(new GameObject("canvas", typeof(Canvas)).transform, false);
@@ -48,8 +47,6 @@ public class OnLongButtonTests
     [Fact]
     public void DragEndsTheHoldWithoutLongPress()
     {
-        using var lua = new LuaState();
-        LuaBinder.Bind(lua);
         lua["btn"] = btn;
         lua["data"] = new PointerEventData(EventSystem.current);
         Frames(1, "down");

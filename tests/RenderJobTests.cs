@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.Video;
 using Xunit;
+using static TestScene;
 
 public class RenderJobTests
 {
@@ -143,22 +144,6 @@ public class RenderJobTests
         Near(new Vector3(3, 0, 3), new Vector3(p.x, p.y, p.z) / p.w);
     }
 
-    static Mesh Triangle(float z, Vector3 delta = default)
-    {
-        var mesh = new Mesh
-        {
-            vertices = new[] { new Vector3(0, 0, z), new Vector3(1, 0, z), new Vector3(0, 1, z) },
-            normals = new[] { Vector3.back, Vector3.back, Vector3.back },
-            tangents = new[] { new Vector4(1, 0, 0, -1), new Vector4(1, 0, 0, -1), new Vector4(1, 0, 0, -1) },
-            uv = new[] { Vector2.zero, Vector2.right, Vector2.up },
-            boneWeights = new[] { new BoneWeight { weight0 = 1 }, new BoneWeight { weight0 = 1 }, new BoneWeight { weight0 = 1 } },
-            bindposes = new[] { Matrix4x4.Translate(new Vector3(0, 0, z)) },
-        };
-        mesh.SetTriangles(new[] { 0, 1, 2 }, 0);
-        mesh.AddBlendShapeFrame("grow", 100, new[] { delta, delta, delta }, new Vector3[3], new Vector3[3]);
-        return mesh;
-    }
-
     [Fact]
     public void SkinVertAndVertToUVPackPositionsIntoUV2AndUV3()
     {
@@ -177,15 +162,6 @@ public class RenderJobTests
         var t = new GameObject(name).transform;
         t.SetParent(parent);
         return t;
-    }
-
-    static Transform Part(string name, Mesh mesh, Transform bone, Material material)
-    {
-        var smr = new GameObject(name, typeof(SkinnedMeshRenderer)).GetComponent<SkinnedMeshRenderer>();
-        smr.sharedMesh = mesh;
-        smr.bones = new[] { bone };
-        smr.sharedMaterial = material;
-        return smr.transform;
     }
 
     [Fact]

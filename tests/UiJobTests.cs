@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static TestScene;
 
 public class UiJobTests
 {
@@ -13,44 +14,6 @@ public class UiJobTests
         EngineHost.Reset();
         EngineHost.SetScreenSize(200, 100);
     }
-
-    // A UI object whose component is set up before its Awake, as a loaded scene would have it.
-    static T Add<T>(Transform parent, Action<T> setup = null) where T : Component
-    {
-        var go = new GameObject(typeof(T).Name, typeof(RectTransform));
-        go.SetActive(false);
-        go.transform.SetParent(parent, false);
-        var c = go.AddComponent<T>();
-        setup?.Invoke(c);
-        go.SetActive(true);
-        return c;
-    }
-
-    static RectTransform Rt(Component c, float x, float y, float w, float h)
-    {
-        var rt = (RectTransform)c.transform;
-        rt.anchoredPosition = new Vector2(x, y);
-        rt.sizeDelta = new Vector2(w, h);
-        return rt;
-    }
-
-    static Canvas MakeCanvas(float scale = 1f)
-    {
-        var canvas = new GameObject("Canvas", typeof(Canvas)).GetComponent<Canvas>();
-        canvas.scaleFactor = scale;
-        return canvas;
-    }
-
-    static void Click(float x, float y)
-    {
-        EngineHost.MousePosition = new Vector3(x, y, 0);
-        EngineHost.SetMouseButton(0, true);
-        EngineHost.RunFrame();
-        EngineHost.SetMouseButton(0, false);
-        EngineHost.RunFrame();
-    }
-
-    static Sprite MakeSprite(int w, int h) { return Sprite.Create(new Texture2D(w, h), new Rect(0, 0, w, h), new Vector2(0.5f, 0.5f)); }
 
     [Fact]
     public void AspectRatioAdpaterSizesTheRectOrScalesIt()
