@@ -42,4 +42,16 @@ public class CoreJobTests
         EngineHost.RunFrame(0.3f);
         Assert.Equal("40", text.text);
     }
+
+    [Fact]
+    public void RawImageAnimationStepsTheUVRectThroughTheTilesAtItsFps()
+    {
+        var image = new GameObject("anim", typeof(RawImageAnimation)).GetComponent<RawImage>();
+        EngineHost.RunFrame(0.25f);
+        // 0.25 s at 24 fps is frame 6 of the 4x4 grid: column 2 of the second row from the top.
+        Assert.Equal(new Rect(0.5f, 0.5f, 0.25f, 0.25f), image.uvRect);
+        EngineHost.RunFrames(3, 0.25f);
+        // 1 s is frame 24 % 16 = 8: column 0 of the third row.
+        Assert.Equal(new Rect(0f, 0.25f, 0.25f, 0.25f), image.uvRect);
+    }
 }
