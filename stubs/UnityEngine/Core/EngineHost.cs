@@ -125,7 +125,15 @@ namespace UnityEngine
                 if (co.m_Owner == null || !co.m_Owner.gameObject.activeInHierarchy) continue;
                 if (co.m_Wait is WaitForSeconds ws && Time.time < ws.m_Until) continue;
                 if (co.m_Wait is Coroutine inner && !inner.m_Done) continue;
-                co.Step();
+                try
+                {
+                    co.Step();
+                }
+                catch (Exception e)
+                {
+                    co.m_Done = true;
+                    Debug.LogException(e);
+                }
             }
             s_Coroutines.RemoveAll(c => c.m_Done);
         }
