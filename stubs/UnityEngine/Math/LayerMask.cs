@@ -5,11 +5,7 @@ namespace UnityEngine
     {
         private int m_Mask;
 
-        public int value
-        {
-            get => m_Mask;
-            set => m_Mask = value;
-        }
+        public int value => m_Mask;
 
         public static implicit operator int(LayerMask mask) => mask.m_Mask;
 

@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine's Matrix4x4 (plain, computed for real).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
-    public struct Matrix4x4 : IEquatable<Matrix4x4>, IFormattable
+    public struct Matrix4x4 : IEquatable<Matrix4x4>
     {
         public float m00;
         public float m10;
@@ -22,14 +21,6 @@ namespace UnityEngine
         public float m13;
         public float m23;
         public float m33;
-
-        public Matrix4x4(Vector4 column0, Vector4 column1, Vector4 column2, Vector4 column3)
-        {
-            m00 = column0.x; m01 = column1.x; m02 = column2.x; m03 = column3.x;
-            m10 = column0.y; m11 = column1.y; m12 = column2.y; m13 = column3.y;
-            m20 = column0.z; m21 = column1.z; m22 = column2.z; m23 = column3.z;
-            m30 = column0.w; m31 = column1.w; m32 = column2.w; m33 = column3.w;
-        }
 
         public float this[int row, int column]
         {
@@ -102,77 +93,8 @@ namespace UnityEngine
             }
         }
 
-        public bool isIdentity => this == identity;
         public Matrix4x4 inverse => Inverse(this);
         public Matrix4x4 transpose => Transpose(this);
-        public float determinant => Determinant(this);
-
-        public Quaternion rotation
-        {
-            get
-            {
-                Vector3 c0 = GetColumn(0), c1 = GetColumn(1), c2 = GetColumn(2);
-                float s0 = c0.magnitude, s1 = c1.magnitude, s2 = c2.magnitude;
-                if (s0 == 0f || s1 == 0f || s2 == 0f) return Quaternion.identity;
-                if (Determinant3x3() < 0f) s0 = -s0;
-                return Quaternion.FromRotationMatrix(m00 / s0, m01 / s1, m02 / s2, m10 / s0, m11 / s1, m12 / s2, m20 / s0, m21 / s1, m22 / s2);
-            }
-        }
-
-        public Vector3 lossyScale
-        {
-            get
-            {
-                float sx = ((Vector3)GetColumn(0)).magnitude;
-                if (Determinant3x3() < 0f) sx = -sx;
-                return new Vector3(sx, ((Vector3)GetColumn(1)).magnitude, ((Vector3)GetColumn(2)).magnitude);
-            }
-        }
-
-        private float Determinant3x3()
-        {
-            return m00 * (m11 * m22 - m12 * m21) - m01 * (m10 * m22 - m12 * m20) + m02 * (m10 * m21 - m11 * m20);
-        }
-
-        public Vector3 GetPosition() => new Vector3(m03, m13, m23);
-        public Vector4 GetColumn(int index) => new Vector4(this[0, index], this[1, index], this[2, index], this[3, index]);
-        public Vector4 GetRow(int index) => new Vector4(this[index, 0], this[index, 1], this[index, 2], this[index, 3]);
-
-        public void SetColumn(int index, Vector4 column)
-        {
-            this[0, index] = column.x;
-            this[1, index] = column.y;
-            this[2, index] = column.z;
-            this[3, index] = column.w;
-        }
-
-        public void SetRow(int index, Vector4 row)
-        {
-            this[index, 0] = row.x;
-            this[index, 1] = row.y;
-            this[index, 2] = row.z;
-            this[index, 3] = row.w;
-        }
-
-        public void SetTRS(Vector3 pos, Quaternion q, Vector3 s)
-        {
-            this = TRS(pos, q, s);
-        }
-
-        public bool ValidTRS()
-        {
-            return m30 == 0f && m31 == 0f && m32 == 0f && m33 == 1f && Math.Abs(Determinant3x3()) > 1e-12f;
-        }
-
-        public Vector3 MultiplyPoint(Vector3 point)
-        {
-            float x = m00 * point.x + m01 * point.y + m02 * point.z + m03;
-            float y = m10 * point.x + m11 * point.y + m12 * point.z + m13;
-            float z = m20 * point.x + m21 * point.y + m22 * point.z + m23;
-            float w = m30 * point.x + m31 * point.y + m32 * point.z + m33;
-            w = 1f / w;
-            return new Vector3(x * w, y * w, z * w);
-        }
 
         public Vector3 MultiplyPoint3x4(Vector3 point)
         {
@@ -248,13 +170,6 @@ namespace UnityEngine
             return r;
         }
 
-        public static float Determinant(Matrix4x4 m)
-        {
-            double[] a = ToArray(m);
-            double[] inv = new double[16];
-            return (float)Cofactors(a, inv);
-        }
-
         public static Matrix4x4 Inverse(Matrix4x4 m)
         {
             double[] a = ToArray(m);
@@ -264,17 +179,6 @@ namespace UnityEngine
             Matrix4x4 r = new Matrix4x4();
             for (int i = 0; i < 16; i++) r[i] = (float)(inv[i] / det);
             return r;
-        }
-
-        public static bool Inverse3DAffine(Matrix4x4 input, ref Matrix4x4 result)
-        {
-            if (input.Determinant3x3() == 0f)
-            {
-                result = zero;
-                return false;
-            }
-            result = Inverse(input);
-            return true;
         }
 
         private static double[] ToArray(Matrix4x4 m)
@@ -331,24 +235,6 @@ namespace UnityEngine
             return m;
         }
 
-        public static Matrix4x4 Frustum(float left, float right, float bottom, float top, float zNear, float zFar)
-        {
-            Matrix4x4 m = new Matrix4x4();
-            m.m00 = 2f * zNear / (right - left);
-            m.m02 = (right + left) / (right - left);
-            m.m11 = 2f * zNear / (top - bottom);
-            m.m12 = (top + bottom) / (top - bottom);
-            m.m22 = -(zFar + zNear) / (zFar - zNear);
-            m.m23 = -2f * zFar * zNear / (zFar - zNear);
-            m.m32 = -1f;
-            return m;
-        }
-
-        public static Matrix4x4 LookAt(Vector3 from, Vector3 to, Vector3 up)
-        {
-            return TRS(from, Quaternion.LookRotation(to - from, up), Vector3.one);
-        }
-
         public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs)
         {
             Matrix4x4 r = new Matrix4x4();
@@ -371,11 +257,6 @@ namespace UnityEngine
                 lhs.m30 * vector.x + lhs.m31 * vector.y + lhs.m32 * vector.z + lhs.m33 * vector.w);
         }
 
-        public static bool operator ==(Matrix4x4 lhs, Matrix4x4 rhs) => lhs.Equals(rhs);
-        public static bool operator !=(Matrix4x4 lhs, Matrix4x4 rhs) => !lhs.Equals(rhs);
-
-        public override bool Equals(object other) => other is Matrix4x4 m && Equals(m);
-
         public bool Equals(Matrix4x4 other)
         {
             for (int i = 0; i < 16; i++)
@@ -383,30 +264,6 @@ namespace UnityEngine
                 if (this[i] != other[i]) return false;
             }
             return true;
-        }
-
-        public override int GetHashCode()
-        {
-            return GetColumn(0).GetHashCode() ^ (GetColumn(1).GetHashCode() << 2) ^ (GetColumn(2).GetHashCode() >> 2) ^ (GetColumn(3).GetHashCode() >> 1);
-        }
-
-        public override string ToString() => ToString(null, null);
-        public string ToString(string format) => ToString(format, null);
-
-        public string ToString(string format, IFormatProvider formatProvider)
-        {
-            if (string.IsNullOrEmpty(format)) format = "F5";
-            if (formatProvider == null) formatProvider = CultureInfo.InvariantCulture.NumberFormat;
-            var sb = new System.Text.StringBuilder();
-            for (int row = 0; row < 4; row++)
-            {
-                for (int col = 0; col < 4; col++)
-                {
-                    sb.Append(this[row, col].ToString(format, formatProvider));
-                    sb.Append(col < 3 ? "\t" : "\n");
-                }
-            }
-            return sb.ToString();
         }
     }
 }
