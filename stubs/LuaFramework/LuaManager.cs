@@ -45,12 +45,6 @@ namespace LuaFramework
             if (main != null) main.Call();
         }
 
-        /// <summary>Runs a Lua file from the Lua folder.</summary>
-        public object[] DoFile(string filename)
-        {
-            return lua.DoFile(filename);
-        }
-
         public object[] DoString(string chunk)
         {
             return lua.DoString(chunk);

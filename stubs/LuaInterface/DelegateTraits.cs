@@ -39,11 +39,6 @@ namespace LuaInterface
             this.returnType = returnType;
         }
 
-        public LuaFunction Function
-        {
-            get { return func; }
-        }
-
         public object Invoke(object[] args)
         {
             object[] callArgs = args;
@@ -70,7 +65,7 @@ namespace LuaInterface
         {
             if (func == null) return null;
             LuaState state = func.GetLuaState();
-            if (state == null) throw new LuaException("the Lua function was disposed");
+            if (state == null) throw new LuaException("the Lua function's LuaState was disposed");
             var key = (type, func, self);
             Delegate d;
             if (state.delegates.TryGetValue(key, out d)) return d;
@@ -83,8 +78,6 @@ namespace LuaInterface
         // (target) => (p1, ..., pn) => (R)target.Invoke(new object[] { p1, ..., pn })
         static Func<LuaDelegateTarget, Delegate> Build(Type type)
         {
-            if (!typeof(Delegate).IsAssignableFrom(type) || type == typeof(Delegate) || type == typeof(MulticastDelegate))
-                throw new LuaException(type.FullName + " is not a delegate type");
             MethodInfo invoke = type.GetMethod("Invoke");
             ParameterExpression[] ps = invoke.GetParameters()
                 .Select(p => Expression.Parameter(p.ParameterType, p.Name))

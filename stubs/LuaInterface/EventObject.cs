@@ -26,10 +26,5 @@ namespace LuaInterface
         {
             type = t;
         }
-
-        public override string ToString()
-        {
-            return "event of " + (type != null ? type.FullName : "?") + (op == EventOp.None ? "" : " (" + op + ")");
-        }
     }
 }

@@ -1,13 +1,11 @@
 // Stand-in for the ToLua runtime (LuaInterface) over KeraLua: a Lua value held from C# by a registry reference.
-using System;
-
 namespace LuaInterface
 {
     /// <summary>
     /// A Lua function or table that C# holds. The same Lua value always gives the same object
-    /// (so two checks of one function compare equal); Dispose lets Lua collect the value.
+    /// (so two checks of one function compare equal).
     /// </summary>
-    public abstract class LuaBaseRef : IDisposable
+    public abstract class LuaBaseRef
     {
         protected LuaState luaState;
         int reference;
@@ -28,11 +26,6 @@ namespace LuaInterface
             return luaState;
         }
 
-        public bool IsAlive
-        {
-            get { return luaState != null; }
-        }
-
         internal void Detach()
         {
             luaState = null;
@@ -40,14 +33,7 @@ namespace LuaInterface
 
         protected void CheckAlive()
         {
-            if (luaState == null) throw new LuaException(GetType().Name + " used after it was disposed or its LuaState was");
-        }
-
-        public virtual void Dispose()
-        {
-            if (luaState == null) return;
-            luaState.ReleaseRef(this);
-            luaState = null;
+            if (luaState == null) throw new LuaException(GetType().Name + " used after its LuaState was disposed");
         }
     }
 }

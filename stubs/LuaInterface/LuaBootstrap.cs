@@ -132,12 +132,6 @@ function H.setpath(path, value)
 end
 
 function H.get(t, k) return t[k] end
-function H.set(t, k, v) t[k] = v end
-
-function H.msgh(e)
-    H.traceback = debug.traceback("""", 2)
-    return e
-end
 
 Vector2 = {}
 Vector2.__index = Vector2

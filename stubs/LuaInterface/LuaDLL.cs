@@ -71,11 +71,6 @@ namespace LuaInterface
             LuaState.PushString(K(L), str);
         }
 
-        public static void lua_pushnil(IntPtr L)
-        {
-            K(L).PushNil();
-        }
-
         public static int lua_gettop(IntPtr L)
         {
             return K(L).GetTop();

@@ -10,16 +10,8 @@ namespace LuaInterface
     /// </summary>
     public class LuaException : Exception
     {
-        /// <summary>The Lua stack traceback at the point of the error, when one was taken.</summary>
-        public string LuaStackTrace { get; }
-
         public LuaException(string msg) : base(msg)
         {
-        }
-
-        public LuaException(string msg, string luaStackTrace) : base(msg)
-        {
-            LuaStackTrace = luaStackTrace;
         }
     }
 }

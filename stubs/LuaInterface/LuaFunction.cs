@@ -20,27 +20,5 @@ namespace LuaInterface
             int r = Reference;
             return luaState.CallWith(l => LuaState.PushRef(l, r), args ?? new object[] { null });
         }
-
-        /// <summary>Calls and converts the first result to R.</summary>
-        public R Invoke<R>(params object[] args)
-        {
-            object[] results = Call(args);
-            return (R)LuaState.ConvertTo(results.Length > 0 ? results[0] : null, typeof(R));
-        }
-
-        public R Invoke<T1, R>(T1 arg1)
-        {
-            return Invoke<R>(new object[] { arg1 });
-        }
-
-        public R Invoke<T1, T2, R>(T1 arg1, T2 arg2)
-        {
-            return Invoke<R>(new object[] { arg1, arg2 });
-        }
-
-        public override string ToString()
-        {
-            return "LuaFunction #" + Reference;
-        }
     }
 }

@@ -15,7 +15,7 @@ namespace LuaInterface
     /// <summary>
     /// One Lua VM (KeraLua's native Lua 5.4). Wraps register their classes into it between
     /// BeginClass and EndClass, inside the module tables opened with BeginModule; scripts run with
-    /// DoString, DoFile and Require; GetFunction hands back a Lua function as a LuaFunction.
+    /// DoString and DoFile; GetFunction hands back a Lua function as a LuaFunction.
     /// C# objects reach Lua as userdata holding a slot of this state's object table, one userdata
     /// per live object, with the metatable of the nearest registered class of the object's type.
     /// </summary>
@@ -30,7 +30,7 @@ namespace LuaInterface
 
         // Registry references of the Lua-side helpers and tables.
         internal int sentinelRef, uboxRef, refmapRef;
-        internal int wrapRef, makeClassRef, regVarRef, setBaseRef, getpathRef, setpathRef, getRef, setRef, msghRef, helpersRef;
+        internal int wrapRef, makeClassRef, regVarRef, setBaseRef, getpathRef, setpathRef, getRef;
         internal int vector2Ref, vector3Ref, colorRef, color32Ref, layerMaskRef;
 
         // C function delegates handed to native code: kept here so the GC never collects them.
@@ -108,14 +108,12 @@ namespace LuaInterface
             getpathRef = FieldRef(h, "getpath");
             setpathRef = FieldRef(h, "setpath");
             getRef = FieldRef(h, "get");
-            setRef = FieldRef(h, "set");
-            msghRef = FieldRef(h, "msgh");
             vector2Ref = FieldRef(h, "Vector2");
             vector3Ref = FieldRef(h, "Vector3");
             colorRef = FieldRef(h, "Color");
             color32Ref = FieldRef(h, "Color32");
             layerMaskRef = FieldRef(h, "LayerMask");
-            helpersRef = lua.Ref(KRegistry.Index);
+            lua.Pop(1);
 
             // Classes of the runtime itself, not globals: every other type ends its lookups here.
             InternalClass(typeof(object), "System.Object", null);
@@ -209,14 +207,6 @@ namespace LuaInterface
             return Run(File.ReadAllBytes(path), "@" + path);
         }
 
-        /// <summary>Lua's require: loads the module from the search path once and returns its value.</summary>
-        public object Require(string fileName)
-        {
-            if (fileName.EndsWith(".lua", StringComparison.OrdinalIgnoreCase)) fileName = fileName.Substring(0, fileName.Length - 4);
-            object[] r = CallWith(l => l.GetGlobal("require"), new object[] { fileName.Replace('/', '.') });
-            return r.Length > 0 ? r[0] : null;
-        }
-
         /// <summary>Finds a Lua file in the search path, or null.</summary>
         public string FindFile(string fileName)
         {
@@ -244,8 +234,8 @@ namespace LuaInterface
         }
 
         /// <summary>
-        /// Calls the value that push puts on the main stack with args, under a message handler,
-        /// and returns the results; a Lua error becomes a LuaException.
+        /// Calls the value that push puts on the main stack with args and returns the results; a
+        /// Lua error becomes a LuaException.
         /// </summary>
         internal object[] CallWith(Action<KLua> push, object[] args, Action cleanup = null)
         {
@@ -255,28 +245,17 @@ namespace LuaInterface
             try
             {
                 l.CheckStack((args?.Length ?? 0) + 8);
-                PushRef(l, msghRef);
-                int handler = l.GetTop();
+                int bottom = l.GetTop();
                 push(l);
                 int n = 0;
                 if (args != null)
                 {
                     foreach (object a in args) { PushAny(l, a); n++; }
                 }
-                KStatus st = l.PCall(n, LUA_MULTRET, handler);
-                if (st != KStatus.OK)
-                {
-                    string msg = ErrorText(l, -1);
-                    string tb = null;
-                    PushRef(l, helpersRef);
-                    l.PushString("traceback");
-                    l.RawGet(-2);
-                    if (l.Type(-1) == KType.String) tb = l.ToString(-1);
-                    throw new LuaException(msg, tb);
-                }
-                int count = l.GetTop() - handler;
+                if (l.PCall(n, LUA_MULTRET, 0) != KStatus.OK) throw new LuaException(ErrorText(l, -1));
+                int count = l.GetTop() - bottom;
                 object[] results = new object[count];
-                for (int i = 0; i < count; i++) results[i] = ToVar(l, handler + 1 + i);
+                for (int i = 0; i < count; i++) results[i] = ToVar(l, bottom + 1 + i);
                 return results;
             }
             finally
@@ -678,15 +657,6 @@ namespace LuaInterface
                 case double d: l.PushNumber(d); return;
                 case float f: l.PushNumber(f); return;
                 case int i: l.PushInteger(i); return;
-                case long n: l.PushInteger(n); return;
-                case short sh: l.PushInteger(sh); return;
-                case byte by: l.PushInteger(by); return;
-                case sbyte sb: l.PushInteger(sb); return;
-                case ushort us: l.PushInteger(us); return;
-                case uint ui: l.PushInteger(ui); return;
-                case ulong ul: l.PushNumber(ul); return;
-                case decimal m: l.PushNumber((double)m); return;
-                case char c: l.PushInteger(c); return;
                 case LuaBaseRef r:
                     if (r.GetLuaState() != this) throw new LuaException("a Lua value of another LuaState");
                     PushRef(l, r.Reference);
@@ -837,57 +807,23 @@ namespace LuaInterface
             {
                 int existing = (int)l.ToInteger(-1);
                 l.Pop(2);
-                LuaBaseRef found;
-                if (refs.TryGetValue(existing, out found)) return found;
+                return refs[existing];
             }
-            else
-            {
-                l.Pop(1);
-                l.PushCopy(pos);
-                int r0 = l.Ref(KRegistry.Index);
-                l.PushCopy(pos);
-                l.PushInteger(r0);
-                l.RawSet(-3);
-                l.Pop(1);
-                LuaBaseRef made = function ? (LuaBaseRef)new LuaFunction(r0, this) : new LuaTable(r0, this);
-                refs[r0] = made;
-                return made;
-            }
-            // A stale entry: make a fresh one.
-            PushRef(l, refmapRef);
+            l.Pop(1);
             l.PushCopy(pos);
-            l.PushNil();
+            int r0 = l.Ref(KRegistry.Index);
+            l.PushCopy(pos);
+            l.PushInteger(r0);
             l.RawSet(-3);
             l.Pop(1);
-            return GetRef(l, pos, function);
-        }
-
-        internal void ReleaseRef(LuaBaseRef r)
-        {
-            if (disposed) return;
-            if (!refs.Remove(r.Reference)) return;
-            PushRef(lua, refmapRef);
-            PushRef(lua, r.Reference);
-            lua.PushNil();
-            lua.RawSet(-3);
-            lua.Pop(1);
-            lua.Unref(KRegistry.Index, r.Reference);
-            foreach (var key in new List<(Type, LuaFunction, LuaTable)>(delegates.Keys))
-            {
-                if (key.Item2 == r || key.Item3 == r) delegates.Remove(key);
-            }
+            LuaBaseRef made = function ? (LuaBaseRef)new LuaFunction(r0, this) : new LuaTable(r0, this);
+            refs[r0] = made;
+            return made;
         }
 
         /// <summary>Converts a C# value (as ToVar gives them) to type t, as a bound call's argument or result needs.</summary>
         internal static object ConvertTo(object v, Type t)
         {
-            if (t == typeof(void)) return null;
-            Type under = Nullable.GetUnderlyingType(t);
-            if (under != null)
-            {
-                if (v == null) return null;
-                t = under;
-            }
             if (v == null)
             {
                 if (t.IsValueType) return Activator.CreateInstance(t);
@@ -897,37 +833,8 @@ namespace LuaInterface
             if (v is double d)
             {
                 if (t.IsEnum) return Enum.ToObject(t, (long)d);
-                switch (Type.GetTypeCode(t))
-                {
-                    case TypeCode.Single: return (float)d;
-                    case TypeCode.Int32: return (int)d;
-                    case TypeCode.Int64: return (long)d;
-                    case TypeCode.Int16: return (short)d;
-                    case TypeCode.Byte: return (byte)d;
-                    case TypeCode.SByte: return (sbyte)d;
-                    case TypeCode.UInt16: return (ushort)d;
-                    case TypeCode.UInt32: return (uint)d;
-                    case TypeCode.UInt64: return (ulong)d;
-                    case TypeCode.Decimal: return (decimal)d;
-                    case TypeCode.Char: return (char)d;
-                }
-                if (t == typeof(UnityEngine.LayerMask))
-                {
-                    UnityEngine.LayerMask m = (int)d;
-                    return m;
-                }
-            }
-            if (v is LuaFunction f && typeof(Delegate).IsAssignableFrom(t))
-                return DelegateFactory.Create(t, f, null);
-            // The implicit conversions the types declare (Vector2 <-> Vector3, Color <-> Color32 ...).
-            foreach (Type owner in new[] { t, v.GetType() })
-            {
-                foreach (System.Reflection.MethodInfo m in owner.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
-                {
-                    if (m.Name != "op_Implicit" || m.ReturnType != t) continue;
-                    System.Reflection.ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length == 1 && ps[0].ParameterType.IsInstanceOfType(v)) return m.Invoke(null, new[] { v });
-                }
+                if (t == typeof(float)) return (float)d;
+                if (t == typeof(int)) return (int)d;
             }
             throw new LuaException("cannot convert " + Describe(v) + " to " + t.FullName);
         }
@@ -970,9 +877,7 @@ namespace LuaInterface
             object[] args = new object[ps.Length];
             for (int i = 0; i < ps.Length; i++)
             {
-                Type pt = ps[i].ParameterType;
-                if (pt.IsByRef) pt = pt.GetElementType();
-                args[i] = ConvertTo(s.ToVar(l, i + 2), pt);
+                args[i] = ConvertTo(s.ToVar(l, i + 2), ps[i].ParameterType);
             }
             object r;
             try

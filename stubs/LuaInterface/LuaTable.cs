@@ -10,17 +10,10 @@ namespace LuaInterface
         {
         }
 
-        /// <summary>Reads or writes a field (Lua's t[key], metamethods included).</summary>
-        public object this[string key]
-        {
-            get { return Get(key); }
-            set { Set(key, value); }
-        }
-
+        /// <summary>Reads a field (Lua's t[index], metamethods included).</summary>
         public object this[int index]
         {
             get { return Get((double)index); }
-            set { Set((double)index, value); }
         }
 
         object Get(object key)
@@ -28,23 +21,6 @@ namespace LuaInterface
             CheckAlive();
             object[] r = luaState.CallWith(l => LuaState.PushRef(l, luaState.getRef), new object[] { this, key });
             return r.Length > 0 ? r[0] : null;
-        }
-
-        void Set(object key, object value)
-        {
-            CheckAlive();
-            luaState.CallWith(l => LuaState.PushRef(l, luaState.setRef), new object[] { this, key, value });
-        }
-
-        /// <summary>The function in field name, or null.</summary>
-        public LuaFunction GetLuaFunction(string name)
-        {
-            return Get(name) as LuaFunction;
-        }
-
-        public override string ToString()
-        {
-            return "LuaTable #" + Reference;
         }
     }
 }

@@ -10,11 +10,8 @@ namespace LuaInterface
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class MonoPInvokeCallbackAttribute : Attribute
     {
-        public Type type;
-
         public MonoPInvokeCallbackAttribute(Type t)
         {
-            type = t;
         }
     }
 }

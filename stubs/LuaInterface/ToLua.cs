@@ -49,7 +49,7 @@ namespace LuaInterface
 
         /// <summary>
         /// The value at stackPos as a type: an object of that type (or derived), nil for a class
-        /// type, a number for an enum, a Lua function for a delegate type. Anything else is a Lua error.
+        /// type, a number for an enum. Anything else is a Lua error.
         /// </summary>
         public static object CheckObject(IntPtr L, int stackPos, Type type)
         {
@@ -58,7 +58,7 @@ namespace LuaInterface
             KType lt = l.Type(stackPos);
             if (lt == KType.None || lt == KType.Nil)
             {
-                if (type.IsValueType && Nullable.GetUnderlyingType(type) == null)
+                if (type.IsValueType)
                     throw ArgError(stackPos, type, lt == KType.None ? "no value" : "nil");
                 return null;
             }
@@ -136,19 +136,19 @@ namespace LuaInterface
             throw ArgError(stackPos, typeof(T), o != null ? TypeName(o.GetType()) : l.TypeName(t));
         }
 
-        /// <summary>A T[] userdata, or a Lua array of T objects made into a new array; nil gives null.</summary>
+        /// <summary>A Lua array of T objects made into a new array; nil gives null.</summary>
         public static T[] CheckObjectArray<T>(IntPtr L, int stackPos)
         {
             return CheckArray<T>(L, stackPos);
         }
 
-        /// <summary>A T[] userdata, or a Lua array of numbers converted to T (truncated toward zero); nil gives null.</summary>
+        /// <summary>A Lua array of numbers converted to T (truncated toward zero); nil gives null.</summary>
         public static T[] CheckNumberArray<T>(IntPtr L, int stackPos)
         {
             return CheckArray<T>(L, stackPos, true);
         }
 
-        /// <summary>A T[] userdata, or a Lua array of T values (Vector2 tables ...) made into a new array; nil gives null.</summary>
+        /// <summary>A Lua array of T values (Vector2 tables ...) made into a new array; nil gives null.</summary>
         public static T[] CheckStructArray<T>(IntPtr L, int stackPos) where T : struct
         {
             return CheckArray<T>(L, stackPos);
@@ -160,12 +160,6 @@ namespace LuaInterface
             LuaState s = LuaState.Get(L);
             KType t = l.Type(stackPos);
             if (t == KType.Nil) return null;
-            if (t == KType.UserData)
-            {
-                object o = s.GetObject(l, stackPos);
-                if (o is T[] arr) return arr;
-                throw ArgError(stackPos, typeof(T[]), o != null ? TypeName(o.GetType()) : "userdata");
-            }
             if (t != KType.Table || s.KindOf(l, stackPos) != LuaState.ValueKind.None)
                 throw ArgError(stackPos, typeof(T[]), l.TypeName(t));
             int pos = l.AbsIndex(stackPos);
@@ -194,25 +188,19 @@ namespace LuaInterface
             return result;
         }
 
-        /// <summary>A Vector2 from a table's x and y (or a boxed Vector2); not checked, anything else gives zero.</summary>
+        /// <summary>A Vector2 from a table's x and y; not checked, anything else gives zero.</summary>
         public static UnityEngine.Vector2 ToVector2(IntPtr L, int stackPos)
         {
             KLua l = K(L);
             if (l.Type(stackPos) == KType.Table) return LuaState.ReadVector2(l, stackPos);
-            object o = ToObject(L, stackPos);
-            if (o is UnityEngine.Vector2 v) return v;
-            if (o is UnityEngine.Vector3 v3) return new UnityEngine.Vector2(v3.x, v3.y);
             return default(UnityEngine.Vector2);
         }
 
-        /// <summary>A Vector3 from a table's x, y and z (or a boxed Vector3); not checked, anything else gives zero.</summary>
+        /// <summary>A Vector3 from a table's x, y and z; not checked, anything else gives zero.</summary>
         public static UnityEngine.Vector3 ToVector3(IntPtr L, int stackPos)
         {
             KLua l = K(L);
             if (l.Type(stackPos) == KType.Table) return LuaState.ReadVector3(l, stackPos);
-            object o = ToObject(L, stackPos);
-            if (o is UnityEngine.Vector3 v) return v;
-            if (o is UnityEngine.Vector2 v2) return new UnityEngine.Vector3(v2.x, v2.y, 0);
             return default(UnityEngine.Vector3);
         }
 
@@ -221,8 +209,6 @@ namespace LuaInterface
         {
             KLua l = K(L);
             if (l.Type(stackPos) == KType.Table) return LuaState.ReadColor(l, stackPos);
-            object o = ToObject(L, stackPos);
-            if (o is UnityEngine.Color c) return c;
             return default(UnityEngine.Color);
         }
 
@@ -234,7 +220,6 @@ namespace LuaInterface
             UnityEngine.LayerMask m = 0;
             if (t == KType.Number) m = (int)l.ToNumber(stackPos);
             else if (t == KType.Table) m = LuaState.ReadLayerMask(l, stackPos);
-            else if (ToObject(L, stackPos) is UnityEngine.LayerMask boxed) m = boxed;
             return m;
         }
 

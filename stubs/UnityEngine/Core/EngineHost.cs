@@ -55,7 +55,6 @@ namespace UnityEngine
             ScreenPixels = null;
             SetScreenSize(1920, 1080);
             Time.s_Time = Time.s_DeltaTime = 0f;
-            Time.s_FrameCount = 0;
         }
 
         internal static void ScheduleDestroy(Object obj, float delay)
@@ -71,7 +70,6 @@ namespace UnityEngine
         // One frame, in the engine's order.
         public static void RunFrame(float deltaTime = 1f / 60f)
         {
-            Time.s_FrameCount++;
             Time.s_DeltaTime = deltaTime;
             Time.s_Time += deltaTime;
             for (int b = 0; b < 3; b++)
@@ -123,8 +121,6 @@ namespace UnityEngine
             {
                 if (co.m_Done || (co.m_Wait is WaitForEndOfFrame) != endOfFrame) continue;
                 if (co.m_Owner == null || !co.m_Owner.gameObject.activeInHierarchy) continue;
-                if (co.m_Wait is WaitForSeconds ws && Time.time < ws.m_Until) continue;
-                if (co.m_Wait is Coroutine inner && !inner.m_Done) continue;
                 try
                 {
                     co.Step();
@@ -168,20 +164,12 @@ namespace UnityEngine
                 }
                 m_Wait = top.Current;
                 if (m_Wait is IEnumerator nested) { m_Stack.Push(nested); continue; }
-                if (m_Wait is WaitForSeconds ws) ws.m_Until = Time.time + ws.m_Seconds;
                 return;
             }
         }
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float m_Seconds;
-        internal float m_Until;
-        public WaitForSeconds(float seconds) { m_Seconds = seconds; }
-    }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {

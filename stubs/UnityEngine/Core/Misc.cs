@@ -1,20 +1,15 @@
 // Stand-in for the Unity engine (Time, Input, Screen, Application, TextAsset, Debug, GUI, Gizmos and the script attributes): plain,
 // with what a player or device would give set by the host through EngineHost.
 using System;
-using System.IO;
 
 namespace UnityEngine
 {
     public static class Time
     {
         internal static float s_Time, s_DeltaTime;
-        internal static int s_FrameCount;
         public static float time { get { return s_Time; } }
         public static float deltaTime { get { return s_DeltaTime; } }
         public static float unscaledDeltaTime { get { return s_DeltaTime; } }
-        public static float unscaledTime { get { return s_Time; } }
-        public static float realtimeSinceStartup { get { return s_Time; } }
-        public static int frameCount { get { return s_FrameCount; } }
     }
 
     public static class Input
@@ -39,7 +34,6 @@ namespace UnityEngine
         public static bool isPlaying { get { return true; } }
         public static string persistentDataPath { get { return EngineHost.PersistentDataPath; } }
         public static string streamingAssetsPath { get { return EngineHost.StreamingAssetsPath; } }
-        public static string dataPath { get { return Path.GetDirectoryName(EngineHost.StreamingAssetsPath); } }
 
         [Obsolete("Use SceneManager.LoadScene")]
         public static void LoadLevel(string name) { EngineHost.LoadedLevel = name; }
@@ -91,9 +85,8 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
     public sealed class RequireComponent : Attribute
     {
-        internal readonly Type m_Type0, m_Type1;
+        internal readonly Type m_Type0;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -102,8 +95,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class RangeAttribute : Attribute
     {
-        public readonly float min, max;
-        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+        public RangeAttribute(float min, float max) { }
     }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]

@@ -14,7 +14,6 @@ namespace UnityEngine
         internal bool m_Destroyed;
 
         public virtual string name { get { return m_Name; } set { m_Name = value; } }
-        public int GetInstanceID() { return m_InstanceId; }
         public override int GetHashCode() { return m_InstanceId; }
         public override bool Equals(object other) { return this == other as Object; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
@@ -56,17 +55,11 @@ namespace UnityEngine
             return copy;
         }
 
-        // Copies an object as Unity does: a GameObject with its whole hierarchy and components, references inside the
-        // copied hierarchy pointing at their copies; other objects by a shallow copy.
+        // Copies a GameObject (a component's, for a component) as Unity does: with its whole hierarchy and components,
+        // references inside the copied hierarchy pointing at their copies. The project copies nothing else.
         public static Object Instantiate(Object original)
         {
             var source = original is Component c ? c.gameObject : original as GameObject;
-            if (source == null)
-            {
-                var plain = original.CloneObject();
-                plain.name = original.name + "(Clone)";
-                return plain;
-            }
             var map = new Dictionary<Object, Object>();
             var copy = source.CloneHierarchy(null, map);
             copy.name = source.name + "(Clone)";

@@ -33,15 +33,12 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left = 0, Right = 1, Middle = 2 }
-
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
         public Vector2 pressPosition { get; set; }
         public Vector2 scrollDelta { get; set; }
-        public InputButton button { get; set; }
         public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
@@ -52,7 +49,6 @@ namespace UnityEngine.EventSystems
     public struct RaycastResult
     {
         public GameObject gameObject { get; set; }
-        public Vector2 screenPosition;
     }
 
     public static class ExecuteEvents
@@ -129,12 +125,12 @@ namespace UnityEngine.EventSystems
             {
                 var canvas = g.canvas;
                 if (!g.raycastTarget || !g.isActiveAndEnabled || canvas == null || !canvas.isActiveAndEnabled) continue;
-                var cam = canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : canvas.worldCamera;
-                if (RectTransformUtility.RectangleContainsScreenPoint(g.rectTransform, eventData.position, cam) && g.Raycast(eventData.position, cam))
+                // An overlay canvas: no camera.
+                if (RectTransformUtility.RectangleContainsScreenPoint(g.rectTransform, eventData.position, null) && g.Raycast(eventData.position, null))
                     hits.Add((g, DrawOrder(g.transform)));
             }
             hits.Sort((a, b) => Compare(b.order, a.order));
-            foreach (var h in hits) raycastResults.Add(new RaycastResult { gameObject = h.graphic.gameObject, screenPosition = eventData.position });
+            foreach (var h in hits) raycastResults.Add(new RaycastResult { gameObject = h.graphic.gameObject });
         }
 
         // Sibling indices from the root down: children draw after their parent, later siblings after earlier ones.
@@ -160,7 +156,6 @@ namespace UnityEngine.EventSystems
             p.delta = pos - p.position;
             p.position = pos;
             p.scrollDelta = Input.mouseScrollDelta;
-            p.button = PointerEventData.InputButton.Left;
             var results = new List<RaycastResult>();
             RaycastAll(p, results);
             var over = results.Count > 0 ? results[0].gameObject : null;

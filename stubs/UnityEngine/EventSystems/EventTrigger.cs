@@ -44,7 +44,6 @@ namespace UnityEngine.EventSystems
         public List<Entry> triggers
         {
             get { return m_Delegates ?? (m_Delegates = new List<Entry>()); }
-            set { m_Delegates = value; }
         }
 
         // A copy keeps its own list of entries.

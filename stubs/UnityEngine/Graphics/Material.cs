@@ -32,14 +32,7 @@ namespace UnityEngine
             set { SetColor("_Color", value); }
         }
 
-        internal override void OnCloned()
-        {
-            m_Floats = new Dictionary<string, float>(m_Floats);
-            m_Vectors = new Dictionary<string, Vector4>(m_Vectors);
-        }
-
         public void SetFloat(string name, float value) { m_Floats[name] = value; }
-        public float GetFloat(string name) { return m_Floats.TryGetValue(name, out var v) ? v : 0f; }
         public void SetVector(string name, Vector4 value) { m_Vectors[name] = value; }
         public Vector4 GetVector(string name) { return m_Vectors.TryGetValue(name, out var v) ? v : Vector4.zero; }
         public void SetColor(string name, Color value) { m_Vectors[name] = new Vector4(value.r, value.g, value.b, value.a); }

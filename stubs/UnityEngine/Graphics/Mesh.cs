@@ -18,9 +18,6 @@ namespace UnityEngine
     public struct BoneWeight
     {
         public float weight0 { get; set; }
-        public float weight1 { get; set; }
-        public float weight2 { get; set; }
-        public float weight3 { get; set; }
         public int boneIndex0 { get; set; }
         public int boneIndex1 { get; set; }
         public int boneIndex2 { get; set; }
@@ -31,7 +28,6 @@ namespace UnityEngine
     {
         public Mesh mesh { get; set; }
         public int subMeshIndex { get; set; }
-        public Matrix4x4 transform { get; set; }
     }
 
     // Arrays go in and out as copies, as in the engine.
@@ -106,14 +102,9 @@ namespace UnityEngine
             if (deltaTangents != null) Array.Copy(s.tangents, deltaTangents, s.tangents.Length);
         }
 
-        internal override void OnCloned()
-        {
-            m_SubMeshes = new List<(int[], MeshTopology)>(m_SubMeshes);
-            m_BlendShapes = new List<(string, Vector3[], Vector3[], Vector3[])>(m_BlendShapes);
-        }
-
-        // Each instance adds all of its mesh's vertices and the indices of its submesh; a channel some meshes lack is
-        // filled with zeros. Bone weights are shifted past the bindposes of the meshes before.
+        // Each instance adds all of its mesh's vertices and the indices of its submesh as a submesh of its own; a channel
+        // some meshes lack is filled with zeros. Bone weights are shifted past the bindposes of the meshes before.
+        // The project merges no submeshes and applies no matrices.
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
         {
             var vertices = new List<Vector3>(); var normals = new List<Vector3>(); var tangents = new List<Vector4>();
@@ -124,11 +115,9 @@ namespace UnityEngine
             {
                 var m = ci.mesh;
                 int n = m.vertexCount, offset = vertices.Count, bones = bindposes.Count;
-                var mat = useMatrices ? ci.transform : Matrix4x4.identity;
-                var normalMat = useMatrices ? mat.inverse.transpose : Matrix4x4.identity;
-                vertices.AddRange(m.m_Vertices.Select(v => mat.MultiplyPoint3x4(v)));
-                Append(normals, m.m_Normals, offset, n, v => normalMat.MultiplyVector(v).normalized);
-                Append(tangents, m.m_Tangents, offset, n, t => { var d = mat.MultiplyVector(t).normalized; return new Vector4(d.x, d.y, d.z, t.w); });
+                vertices.AddRange(m.m_Vertices);
+                Append(normals, m.m_Normals, offset, n, v => v.normalized);
+                Append(tangents, m.m_Tangents, offset, n, t => { var d = new Vector3(t.x, t.y, t.z).normalized; return new Vector4(d.x, d.y, d.z, t.w); });
                 Append(uv, m.m_Uv, offset, n, v => v);
                 Append(uv2, m.m_Uv2, offset, n, v => v);
                 Append(uv3, m.m_Uv3, offset, n, v => v);
@@ -140,9 +129,7 @@ namespace UnityEngine
                 });
                 bindposes.AddRange(m.m_Bindposes);
                 var sub = m.m_SubMeshes[ci.subMeshIndex];
-                var indices = sub.indices.Select(i => i + offset).ToArray();
-                if (mergeSubMeshes && subMeshes.Count > 0) subMeshes[0] = (subMeshes[0].Item1.Concat(indices).ToArray(), sub.topology);
-                else subMeshes.Add((indices, sub.topology));
+                subMeshes.Add((sub.indices.Select(i => i + offset).ToArray(), sub.topology));
             }
             m_Vertices = vertices.ToArray();
             m_Normals = normals.ToArray(); m_Tangents = tangents.ToArray();

@@ -9,7 +9,6 @@ namespace UnityEngine
         Material[] m_Materials = new Material[0];
         bool m_Instanced;
 
-        public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
@@ -30,7 +29,6 @@ namespace UnityEngine
         public Material material
         {
             get { Instance(); return sharedMaterial; }
-            set { materials = new[] { value }; }
         }
 
         public Material[] materials
@@ -62,7 +60,6 @@ namespace UnityEngine
         Transform[] m_Bones = new Transform[0];
 
         public Mesh sharedMesh { get; set; }
-        public Transform rootBone { get; set; }
 
         public Transform[] bones
         {
@@ -73,28 +70,6 @@ namespace UnityEngine
 
     public sealed class MeshFilter : Component
     {
-        Mesh m_Mesh;
-        bool m_Instanced;
-
-        public Mesh sharedMesh { get { return m_Mesh; } set { m_Mesh = value; m_Instanced = false; } }
-
-        // The first read gives this filter its own copy of the mesh, as the engine does.
-        public Mesh mesh
-        {
-            get
-            {
-                if (!m_Instanced && m_Mesh != null)
-                {
-                    var copy = Instantiate(m_Mesh);
-                    copy.name = m_Mesh.name + " Instance";
-                    m_Mesh = copy;
-                }
-                m_Instanced = true;
-                return m_Mesh;
-            }
-            set { m_Mesh = value; m_Instanced = true; }
-        }
-
-        internal override void OnCloned() { m_Instanced = false; }
+        public Mesh sharedMesh { get; set; }
     }
 }

@@ -6,13 +6,11 @@ namespace UnityEngine
         Rect m_Rect;
         Vector2 m_Pivot;
         float m_PixelsPerUnit;
-        Texture2D m_Texture;
 
         public Rect rect { get { return m_Rect; } }
         // In pixels from the rect's bottom-left corner.
         public Vector2 pivot { get { return m_Pivot; } }
         public float pixelsPerUnit { get { return m_PixelsPerUnit; } }
-        public Texture2D texture { get { return m_Texture; } }
 
         // In world units, around the pivot.
         public Bounds bounds
@@ -30,7 +28,6 @@ namespace UnityEngine
         {
             return new Sprite
             {
-                m_Texture = texture,
                 m_Rect = rect,
                 m_Pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height),
                 m_PixelsPerUnit = pixelsPerUnit,

@@ -34,8 +34,6 @@ namespace UnityEngine
             if (textureFormat == TextureFormat.RGB24) SetPixels32(m_Pixels);
         }
 
-        internal override void OnCloned() { m_Pixels = (Color32[])m_Pixels.Clone(); }
-
         // Coordinates outside the texture repeat, as with the default wrap mode.
         int Index(int x, int y) { return ((y % m_Height) + m_Height) % m_Height * m_Width + ((x % m_Width) + m_Width) % m_Width; }
 

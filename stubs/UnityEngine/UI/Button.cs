@@ -17,7 +17,7 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData.button == PointerEventData.InputButton.Left && IsActive()) onClick.Invoke();
+            if (IsActive()) onClick.Invoke();
         }
     }
 }

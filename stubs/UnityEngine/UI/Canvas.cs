@@ -1,21 +1,11 @@
-// Stand-in for the Unity engine (Canvas, RenderMode, RectTransformUtility): plain, nothing is drawn.
+// Stand-in for the Unity engine (Canvas, RectTransformUtility): plain, nothing is drawn; every canvas is a screen overlay.
 namespace UnityEngine
 {
-    public enum RenderMode
-    {
-        ScreenSpaceOverlay = 0,
-        ScreenSpaceCamera = 1,
-        WorldSpace = 2,
-    }
-
     [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
-        RenderMode m_RenderMode;
         float m_ScaleFactor = 1f;
 
-        public Camera worldCamera { get; set; }
-        public RenderMode renderMode { get { return m_RenderMode; } set { m_RenderMode = value; Fit(); } }
         public float scaleFactor { get { return m_ScaleFactor; } set { m_ScaleFactor = value; Fit(); } }
 
         public bool isRootCanvas
@@ -33,7 +23,7 @@ namespace UnityEngine
         // so its world space is screen pixels.
         void Fit()
         {
-            if (m_RenderMode != RenderMode.ScreenSpaceOverlay || !isRootCanvas) return;
+            if (!isRootCanvas) return;
             var rt = (RectTransform)transform;
             rt.anchorMin = rt.anchorMax = rt.pivot = new Vector2(0.5f, 0.5f);
             rt.sizeDelta = new Vector2(Screen.width, Screen.height) / m_ScaleFactor;

@@ -16,7 +16,6 @@ namespace UnityEngine.UI
         static Texture2D s_WhiteTexture;
 
         protected Material m_Material;
-        Color m_Color = Color.white;
 
         public static Material defaultGraphicMaterial
         {
@@ -46,7 +45,6 @@ namespace UnityEngine.UI
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
         public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
 
-        public virtual Color color { get { return m_Color; } set { m_Color = value; SetVerticesDirty(); } }
         public virtual Material defaultMaterial { get { return defaultGraphicMaterial; } }
 
         // No material of its own falls back to the default UI material.
@@ -60,8 +58,6 @@ namespace UnityEngine.UI
                 SetMaterialDirty();
             }
         }
-
-        public virtual Texture mainTexture { get { return whiteTexture; } }
 
         public virtual void SetMaterialDirty() { }
         public virtual void SetVerticesDirty() { }
@@ -96,8 +92,6 @@ namespace UnityEngine.UI
             get { return m_OverrideSprite != null ? m_OverrideSprite : m_Sprite; }
             set { m_OverrideSprite = value; SetVerticesDirty(); }
         }
-
-        public override Texture mainTexture { get { return overrideSprite != null ? overrideSprite.texture : whiteTexture; } }
     }
 
     public class RawImage : MaskableGraphic
@@ -106,7 +100,7 @@ namespace UnityEngine.UI
 
         public Texture texture { get { return m_Texture; } set { m_Texture = value; SetMaterialDirty(); } }
         public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public override Texture mainTexture { get { return m_Texture != null ? m_Texture : whiteTexture; } }
+        public Texture mainTexture { get { return m_Texture != null ? m_Texture : whiteTexture; } }
     }
 
     public class Text : MaskableGraphic

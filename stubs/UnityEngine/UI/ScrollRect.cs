@@ -27,7 +27,6 @@ namespace UnityEngine.UI
         public Vector2 normalizedPosition
         {
             get { return new Vector2(GetNormalized(0), GetNormalized(1)); }
-            set { SetNormalized(value.x, 0); SetNormalized(value.y, 1); }
         }
 
         RectTransform viewRect { get { return viewport != null ? viewport : (RectTransform)transform; } }

@@ -32,7 +32,7 @@ namespace UnityEngine.UI
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (eventData.button == PointerEventData.InputButton.Left && IsActive()) isOn = !isOn;
+            if (IsActive()) isOn = !isOn;
         }
     }
 
