@@ -347,19 +347,9 @@ public class LuaBridgeTests : LuaTest
         var canvas = new GameObject("Canvas", typeof(Canvas)).transform;
         new GameObject("EventSystem", typeof(EventSystem));
         var clicks = new List<string>();
-        GameObject Clickable(string name, float x, float w)
-        {
-            var img = Add<Image>(canvas);
-            img.name = name;
-            Rt(img, x, 0, w, 100);
-            var entry = new EventTrigger.Entry();
-            entry.callback.AddListener(d => clicks.Add(name));
-            img.gameObject.AddComponent<EventTrigger>().triggers.Add(entry);
-            return img.gameObject;
-        }
-        Clickable("back", 0, 200);
-        var button = Clickable("button", -50, 40);
-        var other = Clickable("other", 50, 40);
+        Clickable(canvas, clicks, "back", 0, 200);
+        var button = Clickable(canvas, clicks, "button", -50, 40);
+        var other = Clickable(canvas, clicks, "other", 50, 40);
         var filter = Add<GuideEventFilter>(canvas);
         Rt(filter, 0, 0, 200, 100);
         var r = Run("filter, button, other", @"

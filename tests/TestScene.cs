@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using LuaInterface;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 // What several test classes build their scenes with.
@@ -24,6 +26,18 @@ public static class TestScene
         rt.anchoredPosition = new Vector2(x, y);
         rt.sizeDelta = new Vector2(w, h);
         return rt;
+    }
+
+    // An image under canvas that records its clicks, through an EventTrigger, by name.
+    public static GameObject Clickable(Transform canvas, List<string> clicks, string name, float x, float w)
+    {
+        var img = Add<Image>(canvas);
+        img.name = name;
+        Rt(img, x, 0, w, 100);
+        var entry = new EventTrigger.Entry();
+        entry.callback.AddListener(d => clicks.Add(name));
+        img.gameObject.AddComponent<EventTrigger>().triggers.Add(entry);
+        return img.gameObject;
     }
 
     public static Canvas MakeCanvas(float scale = 1f)

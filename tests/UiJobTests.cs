@@ -58,24 +58,14 @@ public class UiJobTests
         var canvas = MakeCanvas().transform;
         new GameObject("EventSystem", typeof(EventSystem));
         var clicks = new List<string>();
-        Image Clickable(string name, float x, float w)
-        {
-            var img = Add<Image>(canvas);
-            img.name = name;
-            Rt(img, x, 0, w, 100);
-            var entry = new EventTrigger.Entry();
-            entry.callback.AddListener(d => clicks.Add(name));
-            img.gameObject.AddComponent<EventTrigger>().triggers.Add(entry);
-            return img;
-        }
-        Clickable("back", 0, 200);
-        var button = Clickable("button", -50, 40);
+        Clickable(canvas, clicks, "back", 0, 200);
+        var button = Clickable(canvas, clicks, "button", -50, 40);
         var mask = Add<Image>(canvas);
         Rt(mask, 0, 0, 200, 100);
         var guide = mask.gameObject.AddComponent<RaycasterFilerGuide>();
 
         Click(50, 50);
-        guide.SetTargetObj(button.gameObject);
+        guide.SetTargetObj(button);
         Click(50, 50);
         Click(150, 50);
         Assert.Equal(new[] { "button" }, clicks);
