@@ -109,7 +109,7 @@ public class TextureCombine : MonoBehaviour {
                 int x = j % texWidth;
 
                 c1 = pixels[j];
-                c2 = t.GetPixel((int)(((float)x / (float)pixelCount) * t.width), (int)(((float)y / (float)widthCount) * t.height));
+                c2 = t.GetPixel((int)(((float)x / (float)pixelCount) * (t.width - 1)), (int)(((float)y / (float)widthCount) * (t.height - 1)));
 
                 c1.r = Mathf.Min(c1.r, c2.r);
                 c1.g = Mathf.Min(c1.g, c2.g);

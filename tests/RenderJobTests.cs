@@ -219,9 +219,15 @@ public class RenderJobTests
     [Fact]
     public void TextureCombineMergesCopiesAndWatermarks()
     {
-        var min = TextureCombine.CombinTextures(new[] { Filled(3, 3, new Color(0.6f, 0.6f, 0.6f, 1)), Filled(1, 2, new Color(0.2f, 0.8f, 0.6f, 1)) });
+        // The 2x2 texture is stretched over the 3x3 output: its last column and row land on the output's.
+        var grid = new Texture2D(2, 2);
+        grid.SetPixels(new[] { new Color(0.2f, 0.8f, 0.6f, 1), new Color(0.5f, 0.1f, 0.9f, 1), new Color(0.9f, 0.3f, 0.1f, 1), new Color(0.4f, 0.4f, 0.4f, 1) });
+        var min = TextureCombine.CombinTextures(new[] { Filled(3, 3, new Color(0.6f, 0.6f, 0.6f, 1)), grid });
         Assert.Equal((3, 3), (min.width, min.height));
-        Assert.All(min.GetPixels(), c => Near(new Color(0.2f, 0.6f, 0.6f, 1), c));
+        Color a = new Color(0.2f, 0.6f, 0.6f, 1), b = new Color(0.5f, 0.1f, 0.6f, 1), c = new Color(0.6f, 0.3f, 0.1f, 1), d = new Color(0.4f, 0.4f, 0.4f, 1);
+        var expected = new[] { a, a, b, a, a, b, c, c, d };
+        var pixels = min.GetPixels();
+        for (int i = 0; i < expected.Length; i++) Near(expected[i], pixels[i]);
 
         var source = Filled(4, 4, Color.white);
         Assert.Same(source, TextureCombine.CombineTwoTextures(source, Filled(2, 2, Color.black), 2, 1));
