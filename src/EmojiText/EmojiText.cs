@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -22,17 +23,34 @@ namespace EmojiText
             get { return base.text; }
             set
             {
-                foreach (GameObject go in m_Shown) Destroy(go);
+                foreach (GameObject go in m_Shown)
+                {
+                    Destroy(go);
+                }
                 m_Shown.Clear();
                 m_Tags.Clear();
-                int room = Mathf.CeilToInt(fontSize / GetCharAdvance(' ')), shift = 0;
-                base.text = Regex.Replace(value ?? string.Empty, @"\[(\w+)\]", m =>
+                string tagged = value;
+                if (tagged == null)
                 {
-                    m_Tags.Add(new TagData(m.Groups[1].Value, m.Index + shift, fontSize));
-                    shift += room - m.Length;
-                    return new string(' ', room);
-                });
-                foreach (TagData tag in m_Tags) CreateEmoji(tag);
+                    tagged = string.Empty;
+                }
+                font.RequestCharactersInTexture(" ", fontSize, fontStyle);
+                int room = Mathf.CeilToInt(fontSize / GetAdvance(' '));
+                StringBuilder shown = new StringBuilder();
+                int from = 0;
+                foreach (Match m in Regex.Matches(tagged, @"\[(\w+)\]"))
+                {
+                    shown.Append(tagged, from, m.Index - from);
+                    m_Tags.Add(new TagData(m.Groups[1].Value, shown.Length, fontSize));
+                    shown.Append(' ', room);
+                    from = m.Index + m.Length;
+                }
+                shown.Append(tagged, from, tagged.Length - from);
+                base.text = shown.ToString();
+                foreach (TagData tag in m_Tags)
+                {
+                    CreateEmoji(tag);
+                }
             }
         }
 
@@ -40,8 +58,12 @@ namespace EmojiText
         public void CreateEmoji(TagData data)
         {
             string before = text.Substring(0, Mathf.Min(data.Index, text.Length));
+            font.RequestCharactersInTexture(before, fontSize, fontStyle);
             float x = 0f;
-            for (int i = before.LastIndexOf('\n') + 1; i < before.Length; i++) x += GetCharAdvance(before[i]);
+            for (int i = before.LastIndexOf('\n') + 1; i < before.Length; i++)
+            {
+                x += GetAdvance(before[i]);
+            }
             int line = before.Split('\n').Length - 1;
 
             var go = new GameObject(data.Name, typeof(RectTransform), typeof(Image));
@@ -50,13 +72,33 @@ namespace EmojiText
             rt.anchorMin = rt.anchorMax = rt.pivot = new Vector2(0f, 1f);
             rt.sizeDelta = new Vector2(data.Size, data.Size);
             rt.anchoredPosition = new Vector2(x, -line * fontSize);
-            go.GetComponent<Image>().sprite = emojis.Find(s => s != null && s.name == data.Name);
+            go.GetComponent<Image>().sprite = FindEmoji(data.Name);
             m_Shown.Add(go);
         }
 
         public Vector2 GetTextRealWidthAndHeight()
         {
             return new Vector2(preferredWidth, preferredHeight);
+        }
+
+        // The advance of c in this text's font, size and style; c must have been requested in the font's texture.
+        float GetAdvance(char c)
+        {
+            CharacterInfo info;
+            font.GetCharacterInfo(c, out info, fontSize, fontStyle);
+            return info.advance;
+        }
+
+        Sprite FindEmoji(string emojiName)
+        {
+            foreach (Sprite emoji in emojis)
+            {
+                if (emoji != null && emoji.name == emojiName)
+                {
+                    return emoji;
+                }
+            }
+            return null;
         }
     }
 }

@@ -105,23 +105,44 @@ namespace UnityEngine.UI
 
     public class Text : MaskableGraphic
     {
+        static Font s_DefaultFont;
         string m_Text = string.Empty;
+        Font m_Font;
 
         public virtual string text { get { return m_Text; } set { m_Text = value ?? string.Empty; SetVerticesDirty(); } }
         public int fontSize { get; set; } = 14;
+        public FontStyle fontStyle { get; set; }
 
-        // Plain font metrics: every character advances half the font size, a line is fontSize high, no wrapping.
-        internal float GetCharAdvance(char c) { return fontSize * 0.5f; }
+        // The editor gives a new Text its one built-in font; no wrapping, a line is fontSize high.
+        public Font font
+        {
+            get
+            {
+                if (m_Font == null)
+                {
+                    if (s_DefaultFont == null) s_DefaultFont = new Font { name = "Arial" };
+                    m_Font = s_DefaultFont;
+                }
+                return m_Font;
+            }
+            set { m_Font = value; SetVerticesDirty(); }
+        }
 
         public virtual float preferredWidth
         {
             get
             {
+                font.RequestCharactersInTexture(text, fontSize, fontStyle);
                 float width = 0f;
                 foreach (string line in text.Split('\n'))
                 {
                     float w = 0f;
-                    foreach (char c in line) w += GetCharAdvance(c);
+                    foreach (char c in line)
+                    {
+                        CharacterInfo info;
+                        font.GetCharacterInfo(c, out info, fontSize, fontStyle);
+                        w += info.advance;
+                    }
                     width = Mathf.Max(width, w);
                 }
                 return width;
