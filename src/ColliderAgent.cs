@@ -21,13 +21,60 @@ public class ColliderAgent : MonoBehaviour
 	public event OnControllerColliderHit_Callback onControllerColliderHit;
 
 	// With no subscribers an event is null, so the message is dropped.
-	public void OnCollisionEnter(Collision collision) { onCollisionEnter?.Invoke(collision); }
-	public void OnCollisionStay(Collision collision) { onCollisionStay?.Invoke(collision); }
-	public void OnCollisionExit(Collision collision) { onCollisionExit?.Invoke(collision); }
-	public void OnTriggerEnter(Collider other) { onTriggerEnter?.Invoke(other); }
-	public void OnTriggerStay(Collider other) { onTriggerStay?.Invoke(other); }
-	public void OnTriggerExit(Collider other) { onTriggerExit?.Invoke(other); }
+	public void OnCollisionEnter(Collision collision)
+	{
+		if (onCollisionEnter != null)
+		{
+			onCollisionEnter(collision);
+		}
+	}
+
+	public void OnCollisionStay(Collision collision)
+	{
+		if (onCollisionStay != null)
+		{
+			onCollisionStay(collision);
+		}
+	}
+
+	public void OnCollisionExit(Collision collision)
+	{
+		if (onCollisionExit != null)
+		{
+			onCollisionExit(collision);
+		}
+	}
+
+	public void OnTriggerEnter(Collider other)
+	{
+		if (onTriggerEnter != null)
+		{
+			onTriggerEnter(other);
+		}
+	}
+
+	public void OnTriggerStay(Collider other)
+	{
+		if (onTriggerStay != null)
+		{
+			onTriggerStay(other);
+		}
+	}
+
+	public void OnTriggerExit(Collider other)
+	{
+		if (onTriggerExit != null)
+		{
+			onTriggerExit(other);
+		}
+	}
 
 	// The wrap forwards its argument unchecked as object; anything but a ControllerColliderHit fails the cast.
-	public void OnControllerColliderHit(object hit) { onControllerColliderHit?.Invoke((ControllerColliderHit)hit); }
+	public void OnControllerColliderHit(object hit)
+	{
+		if (onControllerColliderHit != null)
+		{
+			onControllerColliderHit((ControllerColliderHit)hit);
+		}
+	}
 }

@@ -31,11 +31,29 @@ public class Draw2DUILine : MonoBehaviour
     // Setting the points starts the drawing again.
     public List<Vector2> ListPoints
     {
-        get { return m_Points; }
-        set { m_Points = value ?? new List<Vector2>(); ReStartToDraw(); }
+        set
+        {
+            m_Points = value;
+            if (m_Points == null)
+            {
+                m_Points = new List<Vector2>();
+            }
+            ReStartToDraw();
+        }
     }
 
-    public Vector2[] ListPointsArray { set { ListPoints = new List<Vector2>(value ?? new Vector2[0]); } }
+    public Vector2[] ListPointsArray
+    {
+        set
+        {
+            List<Vector2> points = new List<Vector2>();
+            if (value != null)
+            {
+                points.AddRange(value);
+            }
+            ListPoints = points;
+        }
+    }
 
     void Start()
     {
@@ -69,9 +87,12 @@ public class Draw2DUILine : MonoBehaviour
     {
         if (BgImage == null) return;
         Rect r = BgImage.rectTransform.rect;
-        int w = Mathf.Max(1, Mathf.RoundToInt(r.width)), h = Mathf.Max(1, Mathf.RoundToInt(r.height));
+        int w = Mathf.Max(1, Mathf.RoundToInt(r.width));
+        int h = Mathf.Max(1, Mathf.RoundToInt(r.height));
         if (m_Texture == null || m_Texture.width != w || m_Texture.height != h)
+        {
             m_Texture = new Texture2D(w, h, TextureFormat.RGBA32, false);
+        }
         BgImage.texture = m_Texture;
         var pixels = new Color32[w * h];
         for (int i = 0; i < pixels.Length; i++) pixels[i] = baseLine && i < w ? BaseLineColor : BgColor;

@@ -29,7 +29,9 @@ public class FoldableMenu : MonoBehaviour
 
     private readonly List<bool> opened = new List<bool>();
 
-    private LuaFunction onParentClick, onChildClick;
+    private LuaFunction onParentClick;
+
+    private LuaFunction onChildClick;
 
     // Builds the menu from the counts in s, without Lua callbacks.
     public void test(string s)
@@ -54,7 +56,9 @@ public class FoldableMenu : MonoBehaviour
         this.onParentClick = onParentClick;
         this.onChildClick = onChildClick;
         foreach (var list in children)
+        {
             foreach (var c in list) Destroy(c.gameObject);
+        }
         foreach (var p in parents) Destroy(p.gameObject);
         parents.Clear();
         children.Clear();
@@ -104,7 +108,9 @@ public class FoldableMenu : MonoBehaviour
     {
         bool open = !opened[index];
         if (open && isSingleOpen)
+        {
             for (int i = 0; i < parents.Count; i++) SetOpen(i, false);
+        }
         SetOpen(index, open);
         Layout();
         if (onParentClick != null) onParentClick.Call(index, open);
@@ -129,7 +135,9 @@ public class FoldableMenu : MonoBehaviour
         {
             y = Place(parents[i], y);
             if (opened[i])
+            {
                 foreach (var c in children[i]) y = Place(c, y);
+            }
         }
         content.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, y);
     }

@@ -9,7 +9,8 @@ using UnityEngine;
 public class IniEnumData
 {
     public string m_cfgName;
-    readonly Dictionary<(string, string), string> m_values = new Dictionary<(string, string), string>();
+    // Section name to that section's keys and values.
+    readonly Dictionary<string, Dictionary<string, string>> m_values = new Dictionary<string, Dictionary<string, string>>();
 
     public bool Load()
     {
@@ -29,7 +30,13 @@ public class IniEnumData
 
     public string GetValue(string section, string key, string defaultValue)
     {
-        return m_values.TryGetValue((section, key), out var value) ? value : defaultValue;
+        // A null section or key is never in the file (and a Dictionary takes no null key).
+        if (section == null || key == null) return defaultValue;
+        Dictionary<string, string> keys;
+        if (!m_values.TryGetValue(section, out keys)) return defaultValue;
+        string value;
+        if (!keys.TryGetValue(key, out value)) return defaultValue;
+        return value;
     }
 
     public void Destroy()
@@ -46,8 +53,26 @@ public class IniEnumData
             var line = raw.Trim();
             if (line.Length == 0 || line[0] == ';' || line[0] == '#') continue;
             int eq = line.IndexOf('=');
-            if (line[0] == '[' && line[line.Length - 1] == ']') section = line.Substring(1, line.Length - 2).Trim();
-            else if (eq > 0) m_values[(section, line.Substring(0, eq).Trim())] = line.Substring(eq + 1).Trim();
+            if (line[0] == '[' && line[line.Length - 1] == ']')
+            {
+                section = line.Substring(1, line.Length - 2).Trim();
+            }
+            else if (eq > 0)
+            {
+                SetValue(section, line.Substring(0, eq).Trim(), line.Substring(eq + 1).Trim());
+            }
         }
+    }
+
+    // A key given again in a section overwrites the earlier value.
+    void SetValue(string section, string key, string value)
+    {
+        Dictionary<string, string> keys;
+        if (!m_values.TryGetValue(section, out keys))
+        {
+            keys = new Dictionary<string, string>();
+            m_values[section] = keys;
+        }
+        keys[key] = value;
     }
 }

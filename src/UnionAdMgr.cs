@@ -13,7 +13,8 @@ public class UnionAdMgr
 	public delegate void UnionRewardAdHandler(int code, string message);
 	public delegate void UnionFullScreenHandler(int code, string message);
 
-	const int Loaded = 0, Shown = 1;
+	const int Loaded = 0;
+	const int Shown = 1;
 	static UnionAdMgr instance;
 	public static Queue<Action> unionQueue = new Queue<Action>();
 
@@ -21,9 +22,17 @@ public class UnionAdMgr
 	public string FullScreenVideoID = "";
 	public event UnionRewardAdHandler unionRewardAdHandler;
 	public event UnionFullScreenHandler unionFullScreenHandler;
-	VideoAd rewardAd, fullScreenAd;
+	VideoAd rewardAd;
+	VideoAd fullScreenAd;
 
-	public static UnionAdMgr Instance() { return instance ?? (instance = new UnionAdMgr()); }
+	public static UnionAdMgr Instance()
+	{
+		if (instance == null)
+		{
+			instance = new UnionAdMgr();
+		}
+		return instance;
+	}
 
 	// Called by the game once a frame on the main thread: runs what the service's answers queued.
 	public static void UpdateCheck()
@@ -58,26 +67,82 @@ public class UnionAdMgr
 		if (ad != null) ad.Show(e => Post(() => raise(Shown + (int)e, e.ToString())));
 	}
 
-	public void LoadRewardAd() { Load(RewardAdID, VideoAdKind.Reward, ad => rewardAd = ad, UnionRewardAdHandlerLoaded); }
-	public void LoadFullScreenVideoAd() { Load(FullScreenVideoID, VideoAdKind.FullScreen, ad => fullScreenAd = ad, FullScreenVideoAdLoaded); }
-	public void UnionRewardAdHandlerLoaded(int code, string message) { unionRewardAdHandler?.Invoke(code, message); }
-	public void FullScreenVideoAdLoaded(int code, string message) { unionFullScreenHandler?.Invoke(code, message); }
-	public bool RewardADReady() { return rewardAd != null; }
-	public bool FullScreeVideoReady() { return fullScreenAd != null; }
-	public void ShowRewardAd() { Show(rewardAd, UnionRewardAdHandlerLoaded); }
-	public void ShowFullScreenVideoAd() { Show(fullScreenAd, FullScreenVideoAdLoaded); }
+	void KeepRewardAd(VideoAd ad)
+	{
+		rewardAd = ad;
+	}
+
+	void KeepFullScreenAd(VideoAd ad)
+	{
+		fullScreenAd = ad;
+	}
+
+	public void LoadRewardAd()
+	{
+		Load(RewardAdID, VideoAdKind.Reward, KeepRewardAd, UnionRewardAdHandlerLoaded);
+	}
+
+	public void LoadFullScreenVideoAd()
+	{
+		Load(FullScreenVideoID, VideoAdKind.FullScreen, KeepFullScreenAd, FullScreenVideoAdLoaded);
+	}
+
+	public void UnionRewardAdHandlerLoaded(int code, string message)
+	{
+		if (unionRewardAdHandler != null)
+		{
+			unionRewardAdHandler(code, message);
+		}
+	}
+
+	public void FullScreenVideoAdLoaded(int code, string message)
+	{
+		if (unionFullScreenHandler != null)
+		{
+			unionFullScreenHandler(code, message);
+		}
+	}
+
+	public bool RewardADReady()
+	{
+		return rewardAd != null;
+	}
+
+	public bool FullScreeVideoReady()
+	{
+		return fullScreenAd != null;
+	}
+
+	public void ShowRewardAd()
+	{
+		Show(rewardAd, UnionRewardAdHandlerLoaded);
+	}
+
+	public void ShowFullScreenVideoAd()
+	{
+		Show(fullScreenAd, FullScreenVideoAdLoaded);
+	}
 
 	public void DisposeRewardAds()
 	{
-		rewardAd?.Dispose();
+		if (rewardAd != null)
+		{
+			rewardAd.Dispose();
+		}
 		rewardAd = null;
 	}
 
 	public void DisposeFullScreenVideoAd()
 	{
-		fullScreenAd?.Dispose();
+		if (fullScreenAd != null)
+		{
+			fullScreenAd.Dispose();
+		}
 		fullScreenAd = null;
 	}
 
-	public void PrintLog(string message) { Debug.Log(message); }
+	public void PrintLog(string message)
+	{
+		Debug.Log(message);
+	}
 }

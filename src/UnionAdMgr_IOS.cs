@@ -4,5 +4,12 @@ public class UnionAdMgr_IOS : UnionAdMgr
 {
 	static UnionAdMgr_IOS instance;
 
-	public static new UnionAdMgr_IOS Instance() { return instance ?? (instance = new UnionAdMgr_IOS()); }
+	public static new UnionAdMgr_IOS Instance()
+	{
+		if (instance == null)
+		{
+			instance = new UnionAdMgr_IOS();
+		}
+		return instance;
+	}
 }

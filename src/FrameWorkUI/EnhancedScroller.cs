@@ -28,9 +28,25 @@ namespace FrameWorkUI
     [RequireComponent(typeof(ScrollRect))]
     public class EnhancedScroller : MonoBehaviour
     {
-        public enum ScrollDirectionEnum { Vertical, Horizontal }
-        public enum CellViewPositionEnum { Before, After }
-        public enum ScrollbarVisibilityEnum { OnlyIfNeeded, Always, Never }
+        public enum ScrollDirectionEnum
+        {
+            Vertical,
+            Horizontal
+        }
+
+        public enum CellViewPositionEnum
+        {
+            Before,
+            After
+        }
+
+        public enum ScrollbarVisibilityEnum
+        {
+            OnlyIfNeeded,
+            Always,
+            Never
+        }
+
         public enum TweenType
         {
             immediate, linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic,
@@ -41,7 +57,10 @@ namespace FrameWorkUI
         public float spacing;
         public RectOffset padding = new RectOffset();
         public bool snapping;
-        public float snapVelocityThreshold, snapWatchOffset, snapJumpToOffset, snapCellCenterOffset;
+        public float snapVelocityThreshold;
+        public float snapWatchOffset;
+        public float snapJumpToOffset;
+        public float snapCellCenterOffset;
         public bool snapUseCellSpacing;
         public TweenType snapTweenType;
         public float snapTweenTime;
@@ -57,25 +76,70 @@ namespace FrameWorkUI
 
         ScrollRect m_ScrollRect;
         // Per cell index: its size and where it starts; m_Starts has one more entry, where a next cell would start.
-        readonly List<float> m_Sizes = new List<float>(), m_Starts = new List<float>();
-        readonly List<EnhancedScrollerCellView> m_Active = new List<EnhancedScrollerCellView>(), m_Recycled = new List<EnhancedScrollerCellView>();
+        readonly List<float> m_Sizes = new List<float>();
+        readonly List<float> m_Starts = new List<float>();
+        readonly List<EnhancedScrollerCellView> m_Active = new List<EnhancedScrollerCellView>();
+        readonly List<EnhancedScrollerCellView> m_Recycled = new List<EnhancedScrollerCellView>();
         readonly Dictionary<int, float> m_Deleting = new Dictionary<int, float>(); // data index -> time its deletion began
-        int m_Count, m_SnapCell;
-        float m_Position, m_LastPosition, m_ContentSize, m_TweenFrom, m_TweenTo, m_TweenElapsed;
+        int m_Count;
+        int m_SnapCell;
+        float m_Position;
+        float m_LastPosition;
+        float m_ContentSize;
+        float m_TweenFrom;
+        float m_TweenTo;
+        float m_TweenElapsed;
 
         public IEnhancedScrollerDelegate Delegate { get; set; }
-        public ScrollRect ScrollRect { get { return m_ScrollRect; } }
+
+        public ScrollRect ScrollRect
+        {
+            get { return m_ScrollRect; }
+        }
+
         public bool IsScrolling { get; private set; }
         public bool IsTweening { get; private set; }
         public bool SnapJumping { get; private set; }
-        public int NumberOfCells { get { return m_Count; } }
-        public int StartCellViewIndex { get { return GetCellViewIndexAtPosition(m_Position); } }
-        public int EndCellViewIndex { get { return GetCellViewIndexAtPosition(m_Position + ScrollRectSize); } }
-        public int StartDataIndex { get { return StartCellViewIndex % Math.Max(m_Count, 1); } }
-        public int EndDataIndex { get { return EndCellViewIndex % Math.Max(m_Count, 1); } }
-        bool Vertical { get { return scrollDirection == ScrollDirectionEnum.Vertical; } }
-        float ScrollSize { get { return Mathf.Max(0, m_ContentSize - ScrollRectSize); } }
-        float LoopLength { get { return loop && m_Count > 0 ? m_Starts[m_Count] - m_Starts[0] : 0; } }
+
+        public int NumberOfCells
+        {
+            get { return m_Count; }
+        }
+
+        public int StartCellViewIndex
+        {
+            get { return GetCellViewIndexAtPosition(m_Position); }
+        }
+
+        public int EndCellViewIndex
+        {
+            get { return GetCellViewIndexAtPosition(m_Position + ScrollRectSize); }
+        }
+
+        public int StartDataIndex
+        {
+            get { return StartCellViewIndex % Math.Max(m_Count, 1); }
+        }
+
+        public int EndDataIndex
+        {
+            get { return EndCellViewIndex % Math.Max(m_Count, 1); }
+        }
+
+        bool Vertical
+        {
+            get { return scrollDirection == ScrollDirectionEnum.Vertical; }
+        }
+
+        float ScrollSize
+        {
+            get { return Mathf.Max(0, m_ContentSize - ScrollRectSize); }
+        }
+
+        float LoopLength
+        {
+            get { return loop && m_Count > 0 ? m_Starts[m_Count] - m_Starts[0] : 0; }
+        }
 
         public float ScrollRectSize
         {
@@ -92,7 +156,8 @@ namespace FrameWorkUI
             get { return m_Position; }
             set
             {
-                float size = ScrollSize, n = size > 0 ? Mathf.Clamp01(value / size) : 0;
+                float size = ScrollSize;
+                float n = size > 0 ? Mathf.Clamp01(value / size) : 0;
                 m_Position = n * size;
                 if (Vertical) m_ScrollRect.verticalNormalizedPosition = 1 - n;
                 else m_ScrollRect.horizontalNormalizedPosition = n;
@@ -116,10 +181,18 @@ namespace FrameWorkUI
         public ScrollbarVisibilityEnum ScrollbarVisibility
         {
             get { return scrollbarVisibility; }
-            set { scrollbarVisibility = value; ShowScrollbar(); }
+            set
+            {
+                scrollbarVisibility = value;
+                ShowScrollbar();
+            }
         }
 
-        public Vector2 Velocity { get { return m_ScrollRect.velocity; } set { m_ScrollRect.velocity = value; } }
+        public Vector2 Velocity
+        {
+            get { return m_ScrollRect.velocity; }
+            set { m_ScrollRect.velocity = value; }
+        }
 
         /// <summary>The ScrollRect's velocity along scrollDirection.</summary>
         public float LinearVelocity
@@ -163,7 +236,8 @@ namespace FrameWorkUI
 
         void Scrolled()
         {
-            float length = LoopLength, middle = length > 0 ? m_Starts[m_Count] : 0;
+            float length = LoopLength;
+            float middle = length > 0 ? m_Starts[m_Count] : 0;
             float jump = length <= 0 ? 0 : m_Position < middle ? length : m_Position >= middle + length ? -length : 0;
             if (jump != 0 && m_Position + jump <= ScrollSize)
             {
@@ -229,12 +303,13 @@ namespace FrameWorkUI
         // Recycles the cells that left the view, asks the delegate for those that came in, and lays them all out.
         void RefreshActive()
         {
-            int first = m_Count > 0 ? StartCellViewIndex : 0, last = m_Count > 0 ? EndCellViewIndex : -1;
+            int first = m_Count > 0 ? StartCellViewIndex : 0;
+            int last = m_Count > 0 ? EndCellViewIndex : -1;
             for (int i = m_Active.Count - 1; i >= 0; i--)
                 if (m_Active[i].cellIndex < first || m_Active[i].cellIndex > last) Recycle(m_Active[i]);
             for (int c = first; c <= last; c++)
             {
-                if (m_Active.Exists(v => v.cellIndex == c)) continue;
+                if (HasActiveCellView(c)) continue;
                 var view = Delegate.GetCellView(this, c % m_Count, c);
                 view.cellIndex = c;
                 view.dataIndex = c % m_Count;
@@ -252,6 +327,18 @@ namespace FrameWorkUI
             }
         }
 
+        bool HasActiveCellView(int cellIndex)
+        {
+            foreach (var view in m_Active)
+            {
+                if (view.cellIndex == cellIndex)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         void Recycle(EnhancedScrollerCellView view)
         {
             m_Active.Remove(view);
@@ -264,7 +351,15 @@ namespace FrameWorkUI
         /// <summary>A recycled cell with the prefab's cellIdentifier, or a new copy of the prefab.</summary>
         public EnhancedScrollerCellView GetCellView(EnhancedScrollerCellView cellPrefab)
         {
-            var view = m_Recycled.Find(r => r.cellIdentifier == cellPrefab.cellIdentifier);
+            EnhancedScrollerCellView view = null;
+            foreach (var recycled in m_Recycled)
+            {
+                if (recycled.cellIdentifier == cellPrefab.cellIdentifier)
+                {
+                    view = recycled;
+                    break;
+                }
+            }
             if (view != null) m_Recycled.Remove(view);
             else view = Instantiate(cellPrefab, m_ScrollRect.content);
             view.gameObject.SetActive(true);
@@ -284,7 +379,14 @@ namespace FrameWorkUI
 
         public EnhancedScrollerCellView GetActiveCellView(int dataIndex)
         {
-            return m_Active.Find(v => v.dataIndex == dataIndex);
+            foreach (var view in m_Active)
+            {
+                if (view.dataIndex == dataIndex)
+                {
+                    return view;
+                }
+            }
+            return null;
         }
 
         public void ToggleLoop()
@@ -315,7 +417,8 @@ namespace FrameWorkUI
             if (m_Count == 0) return;
             SnapJumping = true;
             m_ScrollRect.velocity = Vector2.zero;
-            float view = ScrollRectSize, gap = snapUseCellSpacing ? spacing : 0;
+            float view = ScrollRectSize;
+            float gap = snapUseCellSpacing ? spacing : 0;
             m_SnapCell = GetCellViewIndexAtPosition(m_Position + view * snapWatchOffset);
             m_TweenFrom = m_Position;
             m_TweenTo = m_Starts[m_SnapCell] - gap / 2 + (m_Sizes[m_SnapCell] + gap) * snapCellCenterOffset - view * snapJumpToOffset;
@@ -331,7 +434,8 @@ namespace FrameWorkUI
             float t = snapTweenType == TweenType.immediate || snapTweenTime <= 0 ? 1 : Mathf.Clamp01(m_TweenElapsed / snapTweenTime);
             ScrollPosition = Mathf.LerpUnclamped(m_TweenFrom, m_TweenTo, Ease(t));
             if (t < 1) return;
-            IsTweening = SnapJumping = false;
+            IsTweening = false;
+            SnapJumping = false;
             if (scrollerTweeningChanged != null) scrollerTweeningChanged(this, false);
             if (scrollerSnapped != null) scrollerSnapped(this, m_SnapCell, m_SnapCell % m_Count);
         }
@@ -350,9 +454,20 @@ namespace FrameWorkUI
             }
         }
 
-        public bool HaveDeletingData() { return m_Deleting.Count > 0; }
-        public bool IsDeletingData(int dataIndex) { return m_Deleting.ContainsKey(dataIndex); }
-        public void RemoveDeletingDataIndex(int dataIndex) { m_Deleting.Remove(dataIndex); }
+        public bool HaveDeletingData()
+        {
+            return m_Deleting.Count > 0;
+        }
+
+        public bool IsDeletingData(int dataIndex)
+        {
+            return m_Deleting.ContainsKey(dataIndex);
+        }
+
+        public void RemoveDeletingDataIndex(int dataIndex)
+        {
+            m_Deleting.Remove(dataIndex);
+        }
 
         public void AddDeletingDataIndex(int dataIndex)
         {

@@ -14,6 +14,8 @@ namespace FrameWorkUI
         public bool active;
 
         /// <summary>Called by EnhancedScroller.RefreshActiveCellViews: show the data again.</summary>
-        public virtual void RefreshCellView() { }
+        public virtual void RefreshCellView()
+        {
+        }
     }
 }

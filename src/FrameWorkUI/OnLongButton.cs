@@ -23,11 +23,20 @@ namespace FrameWorkUI
 
         private float nextLongPress;
 
-        public UnityEvent onLongPressEvent { get { return m_OnLongpress; } }
+        public UnityEvent onLongPressEvent
+        {
+            get { return m_OnLongpress; }
+        }
 
-        public UnityEvent onPressDown { get { return m_OnPressDown; } }
+        public UnityEvent onPressDown
+        {
+            get { return m_OnPressDown; }
+        }
 
-        public UnityEvent onPressUp { get { return m_OnPressUp; } }
+        public UnityEvent onPressUp
+        {
+            get { return m_OnPressUp; }
+        }
 
         // True from the start of a drag until the pointer is up.
         public bool IsDragging { get; private set; }
@@ -61,7 +70,9 @@ namespace FrameWorkUI
         }
 
         // Handled so that a click on the button is not passed on to the objects behind it.
-        public void OnPointerClick(PointerEventData eventData) { }
+        public void OnPointerClick(PointerEventData eventData)
+        {
+        }
 
         public void OnBeginDrag(PointerEventData eventData)
         {
