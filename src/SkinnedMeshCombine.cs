@@ -73,7 +73,7 @@ public class SkinnedMeshCombine : MonoBehaviour {
                 if (avatarRenderer.bones != null) {
                     avatarRenderer.bones = null;
                 }
-                if (avatarRenderer.materials != null) {
+                if (avatarRenderer.sharedMaterials != null) {
                     avatarRenderer.materials = new Material[0];
                 }
                 if (avatarRenderer.sharedMesh != null) {
@@ -159,17 +159,19 @@ public class SkinnedMeshCombine : MonoBehaviour {
                     // Tangent deltas are Vector3. Widening to Vector4 adds 0 to w, so the base
                     // tangent's handedness is kept.
                     uv = newTan[i];
-                    newTangents[i] = tangents[i] + uv;
+                    // A mesh without tangents or UVs gives zeros for them.
+                    newTangents[i] = (i < tangents.Length ? tangents[i] : Vector4.zero) + uv;
 
-                    newUv[i] = uvs[i];
+                    newUv[i] = i < uvs.Length ? uvs[i] : Vector2.zero;
                 }
+                // 32-bit indices are set before the vertices, which may number more than 65535.
+                newMesh.indexFormat = orginalMesh.indexFormat;
                 newMesh.vertices = newVertices;
                 newMesh.normals = newNormals;
                 newMesh.tangents = newTangents;
 
                 newMesh.uv = newUv;
 
-                newMesh.indexFormat = orginalMesh.indexFormat;
                 newMesh.boneWeights = orginalMesh.boneWeights;
                 newMesh.colors = orginalMesh.colors;
 
@@ -215,7 +217,9 @@ public class SkinnedMeshCombine : MonoBehaviour {
                             combinedBones.Add(transDict[boneName]);
                         }
                         else {
+                            // The part's own bone holds the place, so later bone indices stay in step.
                             Debug.LogError("Part Mesh Error, Bone Not Found:" + boneName);
+                            combinedBones.Add(partbones[i]);
                         }
                     }
 
@@ -243,5 +247,12 @@ public class SkinnedMeshCombine : MonoBehaviour {
         // instance.transform.
         avatarRenderer.sharedMesh.CombineMeshes(cs.ToArray(), false, false);
         avatarRenderer.materials = combine.ToArray();
+
+        // The per-part copies are no longer needed once combined; each appears once per submesh.
+        foreach (CombineInstance instance in cs) {
+            if (instance.subMeshIndex == 0) {
+                GameObject.Destroy(instance.mesh);
+            }
+        }
     }
 }

@@ -100,8 +100,8 @@ public class SpriteGIF : MonoBehaviour
             int start = index;
             // Several frames can be skipped in one update. With 0.1 s frames and 0.25 s
             // accumulated from frame 0, it advances two frames and keeps 0.05. Without Loop, it
-            // settles on the last frame and stops.
-            while (time > frames[start].time)
+            // settles on the last frame and stops, leaving the loop even if that frame lasts no time.
+            while (playing && time > frames[start].time)
             {
                 time -= frames[start].time;
                 start++;

@@ -15,14 +15,18 @@ class TextRollAnimal : MonoBehaviour
 
     void Awake()
     {
-        // Auto-kill is off so the sequence is not destroyed when it completes and can keep taking
-        // appends from later RollAnim calls.
+        // Auto-kill is off so the sequence is kept when it completes; the next RollAnim kills it.
         mScoreSequence = DOTween.Sequence();
         mScoreSequence.SetAutoKill(false);
     }
 
     public void RollAnim()
     {
+        // A sequence takes no appends once it has started, so each roll gets a new one. A roll
+        // still playing is completed first, so the label shows the score this roll starts from.
+        mScoreSequence.Kill(true);
+        mScoreSequence = DOTween.Sequence();
+        mScoreSequence.SetAutoKill(false);
         //此处使用Sequence。Sequence中添加的动画可以依次进行 或者依次进行
         mScoreSequence.Append(DOTween.To((value) =>
         {

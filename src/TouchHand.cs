@@ -10,7 +10,7 @@ public class TouchHand : MonoBehaviour
     public Camera mainCamera;
     public LayerMask dogLayer;
    
-	private float refFactor;
+	private Vector3 refFactor;
     private Vector3 handPosition;
     private Vector3 handNormal;
     private Ray ray1, ray2, ray3;
@@ -56,9 +56,9 @@ public class TouchHand : MonoBehaviour
 
                 // smoothTime sets how quickly the hand's normal eases toward the surface normal
                 // instead of snapping.
-                float xSmooth = Mathf.SmoothDamp(handNormal.x, nx, ref refFactor, smoothTime);
-                float ySmooth = Mathf.SmoothDamp(handNormal.y, ny, ref refFactor, smoothTime);
-                float zSmooth = Mathf.SmoothDamp(handNormal.z, nz, ref refFactor, smoothTime);
+                float xSmooth = Mathf.SmoothDamp(handNormal.x, nx, ref refFactor.x, smoothTime);
+                float ySmooth = Mathf.SmoothDamp(handNormal.y, ny, ref refFactor.y, smoothTime);
+                float zSmooth = Mathf.SmoothDamp(handNormal.z, nz, ref refFactor.z, smoothTime);
 
                 handNormal = new Vector3(xSmooth, ySmooth, zSmooth);
                 handPrefab.transform.position = hit1.point;

@@ -31,7 +31,7 @@ public class UIEventTrigger : Graphic
             }
 
             UnityAction<BaseEventData> action = new UnityAction<BaseEventData>(
-                (BaseEventData data) => { func.Call((PointerEventData)data); }
+                (BaseEventData data) => { func.Call(data); }
             );
             dictFunc.Add(func, action);
             callback.AddListener(action);

@@ -10,7 +10,15 @@ public class VideoPlayerOptatime : MonoBehaviour
         videoPlayer = this.GetComponent<VideoPlayer>();
         if(videoPlayer == null)
         {
-            videoPlayer = FindObjectOfType<VideoPlayer>().gameObject.AddComponent<VideoPlayer>();
+            VideoPlayer scenePlayer = FindObjectOfType<VideoPlayer>();
+            if (scenePlayer == null)
+            {
+                videoPlayer = gameObject.AddComponent<VideoPlayer>();
+            }
+            else
+            {
+                videoPlayer = scenePlayer.gameObject.AddComponent<VideoPlayer>();
+            }
         }
     }
 

@@ -41,6 +41,19 @@ public class CoreJobTests
         Assert.InRange(int.Parse(text.text), 41, 99);
         EngineHost.RunFrame(0.3f);
         Assert.Equal("40", text.text);
+
+        // A roll that comes while one is playing completes that one first, then rolls on from there.
+        roll.newScore = 90;
+        roll.RollAnim();
+        EngineHost.RunFrame(0.2f);
+        roll.newScore = 10;
+        roll.RollAnim();
+        Assert.Equal("90", text.text);
+        EngineHost.RunFrame(0.2f);
+        Assert.InRange(int.Parse(text.text), 11, 89);
+        EngineHost.RunFrame(0.3f);
+        Assert.Equal("10", text.text);
+        Assert.Empty(EngineHost.Logs);
     }
 
     [Fact]

@@ -335,10 +335,12 @@ public class LuaBridgeTests : LuaTest
         ui.RemoveListener(click, lua.GetFunction("second"));
         ui.RemoveListener((int)EventTriggerType.PointerDown, lua.GetFunction("down"));
         Click(100, 50);
+        ui.AddListener((int)EventTriggerType.Select, lua.GetFunction("first"));
+        ui.GetComponent<EventTrigger>().OnSelect(new BaseEventData(EventSystem.current));
         var calls = lua.GetTable("calls");
-        var got = Enumerable.Range(1, 5).Select(i => calls[i]).ToArray();
-        Assert.Equal(new object[] { "down", "first userdata", "second", "down", "second" }, got);
-        Assert.Null(calls[6]);
+        var got = Enumerable.Range(1, 6).Select(i => calls[i]).ToArray();
+        Assert.Equal(new object[] { "down", "first userdata", "second", "down", "second", "first userdata" }, got);
+        Assert.Null(calls[7]);
     }
 
     [Fact]
@@ -367,6 +369,10 @@ public class LuaBridgeTests : LuaTest
         Click(150, 50);  // ignored: gets its own click
         Assert.Equal(new[] { "button", "button", "other" }, clicks);
         Assert.Equal(1.0, lua["handled"]);
+
+        filter.AddIgnoreGameObject(canvas.gameObject); // the overlay's own parent: what lies under it gets the click
+        Click(100, 50);
+        Assert.Equal(new[] { "button", "button", "other", "back" }, clicks);
     }
 
     [Fact]

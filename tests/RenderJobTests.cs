@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -176,9 +177,13 @@ public class RenderJobTests
         main.bones = new[] { hip, spine };
         var hat = new Material((Shader)null);
         var coat = new Material((Shader)null);
-        var parts = new[] { Part("hat", Triangle(1, Vector3.up), Bone("hip", null), hat), Part("coat", Triangle(2), Bone("spine", null), coat) };
+        var coatMesh = Triangle(2);
+        coatMesh.uv = new Vector2[0];
+        coatMesh.tangents = new Vector4[0]; // a part without UVs or tangents still combines
+        var parts = new[] { Part("hat", Triangle(1, Vector3.up), Bone("hip", null), hat), Part("coat", coatMesh, Bone("spine", null), coat) };
 
         body.CombineParts(root, main.transform, parts, new[] { 0 });
+        Assert.Equal(2, EngineHost.s_Destroys.Count(d => d.obj is Mesh)); // the two per-part copies
         EngineHost.RunFrame();
         var avatar = body.SkinnedAvatarRenderer;
         Assert.Equal("SkinnedAvatar", avatar.name);
@@ -288,7 +293,13 @@ public class RenderJobTests
         hand.SetTouchActive(TouchMode.On);
 
         EngineHost.MousePosition = new Vector3(960, 540, 0);
-        EngineHost.RunFrames(60);
+        EngineHost.RunFrames(3);
+        // The normal eases toward the surface's (0, 0, -1) with a velocity of its own on each axis.
+        float velocity = 0;
+        float z = 0;
+        for (int i = 0; i < 3; i++) z = Mathf.SmoothDamp(z, -1, ref velocity, hand.smoothTime, Mathf.Infinity, 1f / 60f);
+        Near(new Vector3(0, 0, z), (Vector3)typeof(TouchHand).GetField("handNormal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hand));
+        EngineHost.RunFrames(57);
         var p = hand.handPrefab.transform;
         Assert.Equal(-0.5f, p.position.z, 3);
         Assert.InRange(p.position.x, 0.01f, 0.1f); // the first ray, right of and below the pointer
@@ -328,5 +339,13 @@ public class RenderJobTests
         Assert.True(opt.videoPlayer.isPlaying);
         EngineHost.SetVisible(opt.GetComponent<Renderer>(), false);
         Assert.False(opt.videoPlayer.isPlaying);
+
+        // With no player in the scene, it adds one to its own object.
+        UnityEngine.Object.DestroyImmediate(screen);
+        var alone = new GameObject("alone", typeof(MeshRenderer)).AddComponent<VideoPlayerOptatime>();
+        EngineHost.RunFrame();
+        Assert.Same(alone.GetComponent<VideoPlayer>(), alone.videoPlayer);
+        EngineHost.SetVisible(alone.GetComponent<Renderer>(), true);
+        Assert.True(alone.videoPlayer.isPlaying);
     }
 }

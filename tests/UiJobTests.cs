@@ -95,6 +95,14 @@ public class UiJobTests
         gif.Play();
         EngineHost.RunFrame(0.1f);
         Assert.Same(b, image.overrideSprite);
+
+        // Without Loop it stops on the last frame, even one that lasts no time.
+        gif.Loop = false;
+        gif.frames[2].time = 0;
+        EngineHost.RunFrame(0.5f);
+        Assert.Same(c, image.overrideSprite);
+        EngineHost.RunFrame(0.5f);
+        Assert.Same(c, image.overrideSprite);
     }
 
     [Fact]

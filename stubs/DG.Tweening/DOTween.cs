@@ -1,5 +1,6 @@
 // Stand-in for the DOTween tween library (DG.Tweening): plain, linear tweens advanced once a frame by a hidden
-// component, and sequences that play their tweens one after the other.
+// component, and sequences that play their tweens one after the other. As in DOTween, a sequence takes appends
+// only until it starts, on the first update after its creation.
 using System.Collections.Generic;
 using DG.Tweening.Core;
 using UnityEngine;
@@ -18,6 +19,7 @@ namespace DG.Tweening
     public abstract class Tween : ABSSequentiable
     {
         internal bool autoKill = true;
+        internal bool started;
 
         // Advances by dt and returns the time left over once the tween is complete, or a negative number.
         internal abstract float Advance(float dt);
@@ -52,6 +54,11 @@ namespace DG.Tweening
 
         public Sequence Append(Tween t)
         {
+            if (started)
+            {
+                Debug.LogWarning("DOTween: a Sequence can't take new elements once it has started");
+                return this;
+            }
             DOTween.s_Playing.Remove(t);
             m_Queue.Enqueue(t);
             if (!DOTween.s_Playing.Contains(this)) DOTween.s_Playing.Add(this);
@@ -101,12 +108,22 @@ namespace DG.Tweening
             s_Playing.Add(t);
         }
 
-        // Called once a frame: a complete tween stops, and is forgotten unless auto-kill is off (a sequence kept
-        // alive that way plays what is appended to it later).
+        // Called once a frame: a complete tween stops, and is forgotten unless auto-kill is off.
         internal static void Update(float dt)
         {
             foreach (var t in s_Playing.ToArray())
+            {
+                t.started = true;
                 if (t.Advance(dt) >= 0f && t.autoKill) s_Playing.Remove(t);
+            }
+        }
+
+        // With complete, the tween first jumps to its end values.
+        internal static void Kill(Tween t, bool complete)
+        {
+            if (complete) t.Advance(float.MaxValue);
+            t.started = true;
+            s_Playing.Remove(t);
         }
     }
 
@@ -115,6 +132,14 @@ namespace DG.Tweening
         void Update()
         {
             DOTween.Update(Time.deltaTime);
+        }
+    }
+
+    public static class TweenExtensions
+    {
+        public static void Kill(this Tween t, bool complete = false)
+        {
+            DOTween.Kill(t, complete);
         }
     }
 

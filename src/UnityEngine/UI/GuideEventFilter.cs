@@ -131,6 +131,11 @@ namespace UnityEngine.UI
 	        for (int index = 0; index < results.Count; index++)
 	        {
 	            GameObject curGameObject = results[index].gameObject;
+	            // The overlay itself is skipped, or the click would come back to OnPointerClick.
+	            if (curGameObject == gameObject)
+	            {
+	                continue;
+	            }
 
 	            var curTrans = curGameObject.transform;
 	            

@@ -11,7 +11,7 @@ namespace UnityEngine
     public static class EngineHost
     {
         internal static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-        static readonly List<(Object obj, float time)> s_Destroys = new List<(Object, float)>();
+        internal static readonly List<(Object obj, float time)> s_Destroys = new List<(Object, float)>();
         internal static readonly bool[] s_Buttons = new bool[3], s_Last = new bool[3], s_Down = new bool[3], s_Up = new bool[3];
         internal static Vector2? s_GuiClick;
         internal static bool s_InGui;
