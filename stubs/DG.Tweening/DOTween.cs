@@ -117,14 +117,6 @@ namespace DG.Tweening
                 if (t.Advance(dt) >= 0f && t.autoKill) s_Playing.Remove(t);
             }
         }
-
-        // With complete, the tween first jumps to its end values.
-        internal static void Kill(Tween t, bool complete)
-        {
-            if (complete) t.Advance(float.MaxValue);
-            t.started = true;
-            s_Playing.Remove(t);
-        }
     }
 
     sealed class DOTweenComponent : MonoBehaviour
@@ -137,9 +129,12 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
+        // With complete, the tween first jumps to its end values.
         public static void Kill(this Tween t, bool complete = false)
         {
-            DOTween.Kill(t, complete);
+            if (complete) t.Advance(float.MaxValue);
+            t.started = true;
+            DOTween.s_Playing.Remove(t);
         }
     }
 
