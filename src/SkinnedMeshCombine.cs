@@ -17,7 +17,7 @@ public class SkinnedMeshCombine : MonoBehaviour {
         get { return skinnedAvatarRenderer; }
     }
 
-    private SkinnedMeshRenderer EnsueAvatarRenderer() {
+    private SkinnedMeshRenderer EnsureAvatarRenderer() {
         Transform avatarTrans = transform.Find("SkinnedAvatar");
         if (avatarTrans == null) {
             GameObject go = new GameObject("SkinnedAvatar", typeof(SkinnedMeshRenderer));
@@ -93,45 +93,41 @@ public class SkinnedMeshCombine : MonoBehaviour {
     /// every mesh under parts[s]; a missing or negative entry means none.
     /// </summary>
     public void CombineParts(Transform root, Transform main, Transform[] parts, int[] blendShapeIndex) {
-        SkinnedMeshRenderer avatarRenderer = EnsueAvatarRenderer();
-        var combine = new List<Material>(5);
+        SkinnedMeshRenderer avatarRenderer = EnsureAvatarRenderer();
+        var materials = new List<Material>(5);
 
-        var skinedMesh = main.GetComponent<SkinnedMeshRenderer>();
+        var mainRenderer = main.GetComponent<SkinnedMeshRenderer>();
         Transform[] transforms = root.GetComponentsInChildren<Transform>();
         var transCount = transforms.Length;
 
-        var bindposes = skinedMesh.sharedMesh.bindposes;
+        var bindposes = mainRenderer.sharedMesh.bindposes;
 
         // Keyed by name. If two transforms share a name, the last one found wins.
         var transDict = new Dictionary<string, Transform>(transCount);
         for (int i = 0; i < transCount; ++i) {
-            var t = transforms[i];
-            string tName = t.name;
-            transDict[tName] = transforms[i];
+            transDict[transforms[i].name] = transforms[i];
         }
 
-        var bones = skinedMesh.bones;
+        var bones = mainRenderer.bones;
         var boneCount = bones.Length;
 
         var boneDict = new Dictionary<string, int>(boneCount);
         for (int i = 0; i < boneCount; ++i) {
-            var t = bones[i];
-            string tName = t.name;
-            boneDict[tName] = i;
+            boneDict[bones[i].name] = i;
         }
 
         var combinedBones = new List<Transform>(128);
-        var cs = new List<CombineInstance>(16);
+        var instances = new List<CombineInstance>(16);
 
         for (int s = 0; s < parts.Length; s++) {
             Transform item = parts[s];
             SkinnedMeshRenderer[] smrs = item.GetComponentsInChildren<SkinnedMeshRenderer>();
             foreach (SkinnedMeshRenderer smr in smrs) {
-                Mesh orginalMesh = smr.sharedMesh;
+                Mesh originalMesh = smr.sharedMesh;
 
                 Mesh newMesh = new Mesh();
 
-                int vcount = orginalMesh.vertexCount;
+                int vcount = originalMesh.vertexCount;
                 var newVertices = new Vector3[vcount];
                 var newNormals = new Vector3[vcount];
                 var newTan = new Vector3[vcount];
@@ -142,49 +138,49 @@ public class SkinnedMeshCombine : MonoBehaviour {
                 // Frame 0 deltas are written first, and the loop below adds the base mesh on top.
                 // Without a blend shape the arrays stay zero, giving the plain base mesh.
                 int blendShapeId = (blendShapeIndex.Length > s) ? blendShapeIndex[s] : -1;
-                if (blendShapeId >= 0 && blendShapeId < orginalMesh.blendShapeCount) {
-                    orginalMesh.GetBlendShapeFrameVertices(blendShapeId, 0,
+                if (blendShapeId >= 0 && blendShapeId < originalMesh.blendShapeCount) {
+                    originalMesh.GetBlendShapeFrameVertices(blendShapeId, 0,
                         newVertices, newNormals, newTan);
                 }
 
-                Vector4 uv;
-                var vertices = orginalMesh.vertices;
-                var normals = orginalMesh.normals;
-                var tangents = orginalMesh.tangents;
-                var uvs = orginalMesh.uv;
+                Vector4 tangentDelta;
+                var vertices = originalMesh.vertices;
+                var normals = originalMesh.normals;
+                var tangents = originalMesh.tangents;
+                var uvs = originalMesh.uv;
                 for (int i = 0; i < vcount; i++) {
                     newVertices[i] += vertices[i];
                     newNormals[i] += normals[i];
 
                     // Tangent deltas are Vector3. Widening to Vector4 adds 0 to w, so the base
                     // tangent's handedness is kept.
-                    uv = newTan[i];
+                    tangentDelta = newTan[i];
                     // A mesh without tangents or UVs gives zeros for them.
-                    newTangents[i] = (i < tangents.Length ? tangents[i] : Vector4.zero) + uv;
+                    newTangents[i] = (i < tangents.Length ? tangents[i] : Vector4.zero) + tangentDelta;
 
                     newUv[i] = i < uvs.Length ? uvs[i] : Vector2.zero;
                 }
                 // 32-bit indices are set before the vertices, which may number more than 65535.
-                newMesh.indexFormat = orginalMesh.indexFormat;
+                newMesh.indexFormat = originalMesh.indexFormat;
                 newMesh.vertices = newVertices;
                 newMesh.normals = newNormals;
                 newMesh.tangents = newTangents;
 
                 newMesh.uv = newUv;
 
-                newMesh.boneWeights = orginalMesh.boneWeights;
-                newMesh.colors = orginalMesh.colors;
+                newMesh.boneWeights = originalMesh.boneWeights;
+                newMesh.colors = originalMesh.colors;
 
                 var partbones = smr.bones;
 
-                var bindLen = orginalMesh.bindposes.Length;
+                var bindLen = originalMesh.bindposes.Length;
 
                 var newBindposes = new Matrix4x4[bindLen];
                 // Each bindpose is swapped for main's bindpose of the same-named bone, so the part
                 // deforms in the body's bind space. Assumes smr.bones has at least as many entries
                 // as there are bindposes; an unmatched name keeps the part's own bindpose.
                 for (int m = 0; m < bindLen; m++) {
-                    newBindposes[m] = orginalMesh.bindposes[m];
+                    newBindposes[m] = originalMesh.bindposes[m];
 
                     string boneName = partbones[m].name;
 
@@ -201,12 +197,12 @@ public class SkinnedMeshCombine : MonoBehaviour {
                     newBindposes[m] = bindposes[boneIdx];
                 }
                 newMesh.bindposes = newBindposes;
-                newMesh.subMeshCount = orginalMesh.subMeshCount;
+                newMesh.subMeshCount = originalMesh.subMeshCount;
 
-                for (var index = 0; index < orginalMesh.subMeshCount; index++) {
-                    newMesh.SetTriangles(orginalMesh.GetTriangles(index), index);
+                for (var index = 0; index < originalMesh.subMeshCount; index++) {
+                    newMesh.SetTriangles(originalMesh.GetTriangles(index), index);
 
-                    newMesh.SetIndices(orginalMesh.GetIndices(index), orginalMesh.GetTopology(index), index);
+                    newMesh.SetIndices(originalMesh.GetIndices(index), originalMesh.GetTopology(index), index);
 
                     // One copy of the part's bones is added per CombineInstance (per submesh),
                     // keeping combinedBones in step with the bindposes each instance contributes.
@@ -226,12 +222,12 @@ public class SkinnedMeshCombine : MonoBehaviour {
                     var instance = new CombineInstance();
                     instance.mesh = newMesh;
                     instance.subMeshIndex = index;
-                    cs.Add(instance);
+                    instances.Add(instance);
                 }
 
                 // With mergeSubMeshes false, every instance becomes its own submesh. Materials
-                // must follow the same order as cs.
-                combine.AddRange(smr.sharedMaterials);
+                // must follow the same order as instances.
+                materials.AddRange(smr.sharedMaterials);
             }
         }
 
@@ -245,11 +241,11 @@ public class SkinnedMeshCombine : MonoBehaviour {
         avatarRenderer.sharedMesh = new Mesh();
         // useMatrices false: vertices stay in each part mesh's own space, untouched by
         // instance.transform.
-        avatarRenderer.sharedMesh.CombineMeshes(cs.ToArray(), false, false);
-        avatarRenderer.materials = combine.ToArray();
+        avatarRenderer.sharedMesh.CombineMeshes(instances.ToArray(), false, false);
+        avatarRenderer.materials = materials.ToArray();
 
         // The per-part copies are no longer needed once combined; each appears once per submesh.
-        foreach (CombineInstance instance in cs) {
+        foreach (CombineInstance instance in instances) {
             if (instance.subMeshIndex == 0) {
                 GameObject.Destroy(instance.mesh);
             }

@@ -40,10 +40,10 @@ class TextRollAnimal : MonoBehaviour
     }
 
 
-    public void TextRollAnim(Sequence sequene,Text textLabel,int oldNum, int newNum,float rollTime)
+    public void TextRollAnim(Sequence sequence,Text textLabel,int oldNum, int newNum,float rollTime)
     {
         //此处使用Sequence。Sequence中添加的动画可以依次进行 或者依次进行
-        sequene.Append(DOTween.To((value) =>
+        sequence.Append(DOTween.To((value) =>
         {
             double v = Math.Floor(value);
             textLabel.text = v + "";

@@ -23,9 +23,9 @@ public class TextureCombine : MonoBehaviour {
         lowerRight  //右下
     }
 
-    public static Texture2D TextureOverlay (Texture2D backTextrue, Texture2D upTeture,WaterMarkConrner w,Vector2 dis) {
+    public static Texture2D TextureOverlay (Texture2D backTexture, Texture2D upTexture,WaterMarkConrner w,Vector2 dis) {
         //两张不同的图片，背景图和水印图，将水印绘制到背景图上 (背景，水印，绘制位置，偏移量)
-        Color[] pixels = upTeture.GetPixels();
+        Color[] pixels = upTexture.GetPixels();
 
         // dis is the offset from the chosen corner, with the origin at bottom-left. Example: a
         // 512-wide background, 64-wide mark, lowerRight and dis.x 10 give x = 438.
@@ -36,45 +36,45 @@ public class TextureCombine : MonoBehaviour {
                 y = (int)dis.y;
                 break;
             case WaterMarkConrner.lowerRight:
-                x = backTextrue.width - upTeture.width - (int)dis.x;
+                x = backTexture.width - upTexture.width - (int)dis.x;
                 y = (int)dis.y;
                 break;
             case WaterMarkConrner.uperLeft:
                 x = (int)dis.x;
-                y = backTextrue.height - upTeture.height - (int)dis.y;
+                y = backTexture.height - upTexture.height - (int)dis.y;
                 break;
             case WaterMarkConrner.uperRight:
-                x = backTextrue.width - upTeture.width - (int)dis.x;
-                y = backTextrue.height - upTeture.height - (int)dis.y;
+                x = backTexture.width - upTexture.width - (int)dis.x;
+                y = backTexture.height - upTexture.height - (int)dis.y;
                 break;
         }
 		//从指定位置开始，循环将水印绘制到图片上，这个位置由dis和w决定
-		for (int i = 0; i < upTeture.width; i++)
+		for (int i = 0; i < upTexture.width; i++)
 		{
-			for (int j = 0; j < upTeture.height; j++)
+			for (int j = 0; j < upTexture.height; j++)
 			{
 				//水印点在背景图上对应的位置
 				int m = i + x;
 				int n = j + y;
 				//当水印点二维数组对应位置是透明颜色，则绘制与背景图相一致的颜色
-				if (upTeture.GetPixel(i, j).a == 0)
+				if (upTexture.GetPixel(i, j).a == 0)
 				{
-					Color color = backTextrue.GetPixel(m, n);
-					pixels[upTeture.width * j + i] = color;
+					Color color = backTexture.GetPixel(m, n);
+					pixels[upTexture.width * j + i] = color;
 				}
-				else if (upTeture.GetPixel(i, j).a < 0.5)
+				else if (upTexture.GetPixel(i, j).a < 0.5)
 				{//否则颜色叠加
-					Color color = backTextrue.GetPixel(m, n);
+					Color color = backTexture.GetPixel(m, n);
 
-					pixels[upTeture.width * j + i] = (color * color.a + upTeture.GetPixel(i, j) * (1 - upTeture.GetPixel(i, j).a)) / 2;
+					pixels[upTexture.width * j + i] = (color * color.a + upTexture.GetPixel(i, j) * (1 - upTexture.GetPixel(i, j).a)) / 2;
 				}
 			}
 		}
-        // backTextrue is changed in place without Apply. The returned copy is RGB24, so alpha is
+        // backTexture is changed in place without Apply. The returned copy is RGB24, so alpha is
         // dropped.
-        backTextrue.SetPixels(x, y, upTeture.width, upTeture.height, pixels);
-        Texture2D newTex = new Texture2D(backTextrue.width, backTextrue.height, TextureFormat.RGB24,false);
-        newTex.SetPixels32(0, 0, backTextrue.width, backTextrue.height, backTextrue.GetPixels32());
+        backTexture.SetPixels(x, y, upTexture.width, upTexture.height, pixels);
+        Texture2D newTex = new Texture2D(backTexture.width, backTexture.height, TextureFormat.RGB24,false);
+        newTex.SetPixels32(0, 0, backTexture.width, backTexture.height, backTexture.GetPixels32());
         newTex.Apply();
         return newTex;
     }
@@ -100,8 +100,8 @@ public class TextureCombine : MonoBehaviour {
         Color c1, c2;
 
         int len = texWidth * texHeight;
-        var pixelCount = (texWidth - 1);
-        var widthCount = (texHeight - 1);
+        var lastX = texWidth - 1;
+        var lastY = texHeight - 1;
         for (int i = 1; i < tex.Count; i++) {
             Texture2D t = tex[i];
             for (int j = 0; j < len; j++) {
@@ -109,7 +109,7 @@ public class TextureCombine : MonoBehaviour {
                 int x = j % texWidth;
 
                 c1 = pixels[j];
-                c2 = t.GetPixel((int)(((float)x / (float)pixelCount) * (t.width - 1)), (int)(((float)y / (float)widthCount) * (t.height - 1)));
+                c2 = t.GetPixel((int)(((float)x / lastX) * (t.width - 1)), (int)(((float)y / lastY) * (t.height - 1)));
 
                 c1.r = Mathf.Min(c1.r, c2.r);
                 c1.g = Mathf.Min(c1.g, c2.g);

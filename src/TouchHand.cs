@@ -18,8 +18,8 @@ public class TouchHand : MonoBehaviour
 	/// <summary>
 	/// Only On shows the hand and runs the tracking below.
 	/// </summary>
-	public void SetTouchActive(TouchMode off)	{
-		touchMode = off;
+	public void SetTouchActive(TouchMode mode)	{
+		touchMode = mode;
 		if (handPrefab) handPrefab.SetActive(touchMode == TouchMode.On);
 	}
 
@@ -36,8 +36,6 @@ public class TouchHand : MonoBehaviour
             ray1 = Camera.main.ScreenPointToRay(Input.mousePosition + new Vector3( 0.577f * rayDeltaDistance, -0.5f * rayDeltaDistance, 0));
             ray2 = Camera.main.ScreenPointToRay(Input.mousePosition + new Vector3(-0.577f * rayDeltaDistance, -0.5f * rayDeltaDistance, 0));
             ray3 = Camera.main.ScreenPointToRay(Input.mousePosition + new Vector3( 0.000f * rayDeltaDistance, 1.0f * rayDeltaDistance, 0));
-
-			Vector3 vec = Camera.main.ScreenToWorldPoint(Input.mousePosition) - Camera.main.transform.position;
 
             RaycastHit hit1, hit2, hit3;
             // All three rays must hit dogLayer to form the triangle whose normal orients the hand.
@@ -62,8 +60,7 @@ public class TouchHand : MonoBehaviour
 
                 handNormal = new Vector3(xSmooth, ySmooth, zSmooth);
                 handPrefab.transform.position = hit1.point;
-                Quaternion q = Quaternion.LookRotation(handNormal);
-                handPrefab.transform.rotation = q;
+                handPrefab.transform.rotation = Quaternion.LookRotation(handNormal);
             }
             else if (!Physics.Raycast(ray1, out hit1, Mathf.Infinity, dogLayer) &&
                 !Physics.Raycast(ray2, out hit2, Mathf.Infinity, dogLayer) &&

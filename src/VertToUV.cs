@@ -10,22 +10,22 @@ public class VertToUV : MonoBehaviour
         if (ren)
         {
             // sharedMesh is the mesh asset, so every renderer using it sees these channels.
-            Mesh data = ren.sharedMesh;
-            Vector3[] v = data.vertices;
-            Vector2[] hack = new Vector2[v.Length];
-            Vector2[] hack2 = new Vector2[v.Length];
+            Mesh mesh = ren.sharedMesh;
+            Vector3[] vertices = mesh.vertices;
+            Vector2[] uv2 = new Vector2[vertices.Length];
+            Vector2[] uv3 = new Vector2[vertices.Length];
 
-            for (int i = 0; i < v.Length; i++)
+            for (int i = 0; i < vertices.Length; i++)
             {
-                hack[i].x = v[i].x;
-                hack[i].y = v[i].y;
+                uv2[i].x = vertices[i].x;
+                uv2[i].y = vertices[i].y;
 
-                hack2[i].x = v[i].z;
-                hack2[i].y = 0;
+                uv3[i].x = vertices[i].z;
+                uv3[i].y = 0;
             }
             // Object-space x and y go into uv2, and z goes into uv3.x with uv3.y left at zero.
-            data.uv2 = hack;
-            data.uv3 = hack2;
+            mesh.uv2 = uv2;
+            mesh.uv3 = uv3;
         }
     }
 }

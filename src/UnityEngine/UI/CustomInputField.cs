@@ -1,4 +1,3 @@
-using System;
 using System.Text;
 using UnityEngine.Serialization;
 
@@ -35,26 +34,26 @@ namespace UnityEngine.UI
             // Only the first characterLimit + 1 characters are measured. Every character counts at
             // least one, so anything past that can't fit, and the extra one is enough to show an
             // overflow.
-            string fileName = text.Substring(0, text.Length < characterLimit + 1 ? text.Length : characterLimit + 1);
+            string measured = text.Substring(0, text.Length < characterLimit + 1 ? text.Length : characterLimit + 1);
 
             if (checkType == 1)
             {
-                return SplitNameByASCII(fileName);
+                return SplitNameByASCII(measured);
             }
 
             if (checkType == 2)
             {
-                return SplitNameByGB(fileName);
+                return SplitNameByGB(measured);
             }
 
             if (checkType == 3)
             {
-                return SplitNameByUnicode(fileName);
+                return SplitNameByUnicode(measured);
             }
 
             if (checkType == 4)
             {
-                return SplitNameByUTF8(fileName);
+                return SplitNameByUTF8(measured);
             }
 
             // Any checkType outside 1 to 4 returns an empty string, which CheckLimit then writes
@@ -75,13 +74,6 @@ namespace UnityEngine.UI
             for (int i = 0; i < temp.Length; i++)
             {
                 string newTemp = temp.Substring(i, 1);
-                byte[] bytes = Encoding.UTF8.GetBytes(newTemp);
-                string s = "[" + temp + "]";
-                for (int j = 0; j < bytes.Length; j++)
-                {
-                    s += (Convert.ToString(bytes[j], 2) + "  ");
-                }
-
                 // Any character taking more than one UTF-8 byte counts two. For example "ab中"
                 // counts 1 + 1 + 2 = 4.
                 if (Encoding.UTF8.GetByteCount(newTemp) > 1)
