@@ -33,7 +33,7 @@ public class Billboard3DUI : MonoBehaviour
 	{
 		if (transParent == null)
 		{
-			transParent = selfTrans.parent != null ? selfTrans.parent : null;
+			transParent = selfTrans.parent;
 
 			if (transParent == null)
 			{
@@ -81,7 +81,7 @@ public class Billboard3DUI : MonoBehaviour
 		angles.x = -angles.x;
 		angles.y += 180;
 		
-		// Chlid rotate
+		// Child rotate
 		selfTrans.eulerAngles = angles;
 		// Applied after the rotation, so X is measured across the camera-facing direction.
 		selfTrans.position += selfTrans.right * X;

@@ -47,7 +47,7 @@ public class Billboard3DUIFollow : MonoBehaviour
 
 		if (transParent == null)
 		{
-			transParent = selfTrans.parent != null ? selfTrans.parent : null;
+			transParent = selfTrans.parent;
 
 			if (transParent == null)
 			{
@@ -95,7 +95,7 @@ public class Billboard3DUIFollow : MonoBehaviour
 		angles.x = -angles.x;
 		angles.y += 180;
 
-		// Chlid rotate
+		// Child rotate
 		selfTrans.eulerAngles = angles;
 		// Y and X are added after the rotation and kept out of lastDelta, so they never lag.
 		selfPos = selfTrans.position;

@@ -8,7 +8,7 @@ public class CameraZone : MonoBehaviour {
 	public bool Reset=true;
 	public void MoveCamera(float x,float y,float size)
 	{
-		var sz = 20.0f / (float)Screen.width;
+		var sz = 20.0f / Screen.width;
 		sz *= Zone.x;
 		float s2=camera.aspect/(Zone.x/ Zone.y );
 		// x and y are divided by 100 and z is kept, so x=250 puts the camera at 2.5.

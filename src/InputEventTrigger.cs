@@ -34,8 +34,7 @@ public class InputEventTrigger : MonoBehaviour
 
         if (!dictEventFunc.ContainsKey(et))
         {
-            var v = new List<LuaFunction>();
-            dictEventFunc.Add(et, v);
+            dictEventFunc.Add(et, new List<LuaFunction>());
         }
 
         evtList = dictEventFunc[et];

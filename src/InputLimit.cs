@@ -14,14 +14,14 @@ public class InputLimit : MonoBehaviour
     {
         // Replaces any validator already set on the field. inputField must be assigned before
         // Awake.
-        inputField.onValidateInput = new InputField.OnValidateInput(_OnValidateInput);
+        inputField.onValidateInput = _OnValidateInput;
     }
 
     char _OnValidateInput(string text, int charIndex, char addedChar)
     {
         // Checks the whole current text plus the new character, whatever charIndex is. Returning
         // '\0' makes InputField drop the character.
-        if (CalculatePlaces(text + addedChar.ToString()) > MaxLimit)
+        if (CalculatePlaces(text + addedChar) > MaxLimit)
         {
             return '\0';
         }
@@ -35,7 +35,7 @@ public class InputLimit : MonoBehaviour
         numChar = 0;
         numOther = 0;
         int count = 0;
-        foreach (char myChar in mString.ToCharArray())
+        foreach (char myChar in mString)
         {
             // Characters 0 to 255 count one and all others count two. For example "ab中" is 4, so
             // the default limit of 12 allows six ideographs.

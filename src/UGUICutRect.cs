@@ -26,7 +26,6 @@ public class UGUICutRect : MonoBehaviour
     {
         var image = from.GetComponent<UnityEngine.UI.Image>();
         var rawImage = from.GetComponent<UnityEngine.UI.RawImage>();
-        var rTF = from.GetComponent<RectTransform>();
         float ratio = 1;
         Vector2 fromRect = Vector2.one;
 
@@ -49,7 +48,7 @@ public class UGUICutRect : MonoBehaviour
         ratio = Mathf.Max(toRect.x / fromRect.x, toRect.y / fromRect.y);
         Vector2 finalSize = new Vector2(fromRect.x * ratio, fromRect.y * ratio);
 
-        rTF.sizeDelta = finalSize;
+        from.sizeDelta = finalSize;
 
         m.SetFloat("_OriWigth", finalSize.x);
         m.SetFloat("_OriHigh", finalSize.y);

@@ -25,9 +25,7 @@ public static class UIImageGray
                 Debug.Log("null");
                 return null;
             }
-            {
-                grayMat = new Material(shader);
-            }
+            grayMat = new Material(shader);
         }
         return grayMat;
     }

@@ -63,13 +63,13 @@ public class UIPositionAdapter : MonoBehaviour
         // The starting position is stored so each adapt offsets from it instead of adding up.
         _uiPos = _rectTransform.anchoredPosition;
 
-        object[] obj = (object[])Util.CallMethod("SystemInfoUtil", "IsiPhoneX");
+        object[] obj = Util.CallMethod("SystemInfoUtil", "IsiPhoneX");
         // If the Lua call returns null, _isiPhoneX stays false and nothing is shifted.
         if (obj == null) return;
 
         _isiPhoneX = (bool)obj[0];
 
-        object[] returnValues = (object[])Util.CallMethod("SystemInfoUtil", "GetiPhoneXNotchSize");
+        object[] returnValues = Util.CallMethod("SystemInfoUtil", "GetiPhoneXNotchSize");
         _notchSize = (Vector2)returnValues[0];
     }
 

@@ -40,11 +40,10 @@ public class UnionAdMgr
 		while (true)
 		{
 			Action action;
-			var queue = unionQueue;
-			lock (queue)
+			lock (unionQueue)
 			{
-				if (queue.Count == 0) return;
-				action = queue.Dequeue();
+				if (unionQueue.Count == 0) return;
+				action = unionQueue.Dequeue();
 			}
 			action();
 		}
@@ -52,8 +51,7 @@ public class UnionAdMgr
 
 	static void Post(Action action)
 	{
-		var queue = unionQueue;
-		lock (queue) queue.Enqueue(action);
+		lock (unionQueue) unionQueue.Enqueue(action);
 	}
 
 	static void Load(string slotId, VideoAdKind kind, Action<VideoAd> keep, Action<int, string> raise)
