@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class CoreJobTests
+public class CoreTests
 {
-    public CoreJobTests() { EngineHost.Reset(); }
+    public CoreTests() { EngineHost.Reset(); }
 
     [Fact]
     public void EntryButtonsLoadTheirScenes()

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using Xunit;
 using static TestScene;
 
-// The Lua bridge (issue 3): Lua scripts in a LuaState bound by LuaBinder reach the bound classes,
+// The Lua bridge: Lua scripts in a LuaState bound by LuaBinder reach the bound classes,
 // and the components that call Lua (LuaFunction, Util.CallMethod) run as the engine runs them.
 public class LuaBridgeTests : LuaTest
 {

@@ -12,9 +12,9 @@ using UnityEngine.Video;
 using Xunit;
 using static TestScene;
 
-public class RenderJobTests
+public class RenderTests
 {
-    public RenderJobTests() { EngineHost.Reset(); }
+    public RenderTests() { EngineHost.Reset(); }
 
     static Camera MainCamera(Vector3 position)
     {

@@ -7,9 +7,9 @@ using UnityEngine.UI;
 using Xunit;
 using static TestScene;
 
-public class UiJobTests
+public class UiTests
 {
-    public UiJobTests()
+    public UiTests()
     {
         EngineHost.Reset();
         EngineHost.SetScreenSize(200, 100);
