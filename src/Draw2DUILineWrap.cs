@@ -188,7 +188,7 @@ public class Draw2DUILineWrap
 			float animTime = ((Draw2DUILine)obj).AnimTime;
 			// A float widens to a Lua double without loss, so the value read back equals what is
 			// stored.
-			LuaInterface.LuaDLL.lua_pushnumber(L, (double)animTime);
+			LuaInterface.LuaDLL.lua_pushnumber(L, animTime);
 			result = 1;
 		}
 		catch (System.Exception e)

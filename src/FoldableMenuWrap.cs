@@ -71,13 +71,13 @@ public class FoldableMenuWrap
 			// Receiver plus exactly four functions; fewer or more arguments raise a Lua error.
 			LuaInterface.ToLua.CheckArgsCount(L, 5);
 			FoldableMenu foldableMenu = (FoldableMenu)LuaInterface.ToLua.CheckObject<FoldableMenu>(L, 1);
-			LuaInterface.LuaFunction luaFunction = LuaInterface.ToLua.CheckLuaFunction(L, 2);
-			LuaInterface.LuaFunction luaFunction2 = LuaInterface.ToLua.CheckLuaFunction(L, 3);
-			LuaInterface.LuaFunction luaFunction3 = LuaInterface.ToLua.CheckLuaFunction(L, 4);
-			LuaInterface.LuaFunction luaFunction4 = LuaInterface.ToLua.CheckLuaFunction(L, 5);
+			LuaInterface.LuaFunction onParentCreate = LuaInterface.ToLua.CheckLuaFunction(L, 2);
+			LuaInterface.LuaFunction onChildCreate = LuaInterface.ToLua.CheckLuaFunction(L, 3);
+			LuaInterface.LuaFunction onParentClick = LuaInterface.ToLua.CheckLuaFunction(L, 4);
+			LuaInterface.LuaFunction onChildClick = LuaInterface.ToLua.CheckLuaFunction(L, 5);
 			// The four functions are handed to Init in argument order, so swapping two of them in
 			// Lua swaps their roles.
-			foldableMenu.Init(luaFunction, luaFunction2, luaFunction3, luaFunction4);
+			foldableMenu.Init(onParentCreate, onChildCreate, onParentClick, onChildClick);
 			result = 0;
 		}
 		catch (System.Exception e)

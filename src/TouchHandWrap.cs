@@ -60,10 +60,10 @@ public class TouchHandWrap
 			ToLua.CheckArgsCount(L, 2);
 			// ToObject is used rather than CheckObject, so nil is accepted on either side. The
 			// comparison uses Unity's overloaded ==, under which a destroyed object equals nil.
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
-			bool b = obj == obj2;
-			LuaDLL.lua_pushboolean(L, b);
+			UnityEngine.Object left = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object right = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			bool equal = left == right;
+			LuaDLL.lua_pushboolean(L, equal);
 			result = 1;
 		}
 		catch (Exception e)
@@ -104,8 +104,8 @@ public class TouchHandWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TouchMode x = ((TouchHand)obj).touchMode;
-			ToLua.Push(L, x);
+			TouchMode touchMode = ((TouchHand)obj).touchMode;
+			ToLua.Push(L, touchMode);
 			result = 1;
 		}
 		catch (Exception e)
@@ -125,7 +125,7 @@ public class TouchHandWrap
 			obj = ToLua.ToObject(L, 1);
 			float defaultDistance = ((TouchHand)obj).defaultDistance;
 			// A float widens to double exactly, so the value reaches Lua unchanged.
-			LuaDLL.lua_pushnumber(L, (double)defaultDistance);
+			LuaDLL.lua_pushnumber(L, defaultDistance);
 			result = 1;
 		}
 		catch (Exception e)
@@ -144,7 +144,7 @@ public class TouchHandWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			float rayDeltaDistance = ((TouchHand)obj).rayDeltaDistance;
-			LuaDLL.lua_pushnumber(L, (double)rayDeltaDistance);
+			LuaDLL.lua_pushnumber(L, rayDeltaDistance);
 			result = 1;
 		}
 		catch (Exception e)
@@ -163,7 +163,7 @@ public class TouchHandWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			float smoothTime = ((TouchHand)obj).smoothTime;
-			LuaDLL.lua_pushnumber(L, (double)smoothTime);
+			LuaDLL.lua_pushnumber(L, smoothTime);
 			result = 1;
 		}
 		catch (Exception e)
@@ -242,9 +242,7 @@ public class TouchHandWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			TouchHand touchHand = (TouchHand)obj;
-			// The checked value comes back boxed as TouchMode. Unboxing it through int holds only
-			// while the enum's underlying type is int.
-			TouchMode touchMode = (TouchMode)((int)ToLua.CheckObject(L, 2, typeof(TouchMode)));
+			TouchMode touchMode = (TouchMode)ToLua.CheckObject(L, 2, typeof(TouchMode));
 			touchHand.touchMode = touchMode;
 			result = 0;
 		}

@@ -26,12 +26,12 @@ public class TypeTextWriterWrap
 		int result;
 		try
 		{
-			// The count includes the instance, so scripts call writer:StartEffect(name) with one
+			// The count includes the instance, so scripts call writer:StartEffect(text) with one
 			// string argument.
 			ToLua.CheckArgsCount(L, 2);
 			TypeTextWriter typeTextWriter = (TypeTextWriter)ToLua.CheckObject<TypeTextWriter>(L, 1);
-			string name = ToLua.CheckString(L, 2);
-			typeTextWriter.StartEffect(name);
+			string text = ToLua.CheckString(L, 2);
+			typeTextWriter.StartEffect(text);
 			result = 0;
 		}
 		catch (Exception e)
@@ -66,11 +66,11 @@ public class TypeTextWriterWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			UnityEngine.Object left = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object right = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			// Unity's overloaded == makes a destroyed writer compare equal to nil.
-			bool b = obj == obj2;
-			LuaDLL.lua_pushboolean(L, b);
+			bool equal = left == right;
+			LuaDLL.lua_pushboolean(L, equal);
 			result = 1;
 		}
 		catch (Exception e)
@@ -89,7 +89,7 @@ public class TypeTextWriterWrap
 		{
 			obj = ToLua.ToObject(L, 1);
 			float fSpeed = ((TypeTextWriter)obj).fSpeed;
-			LuaDLL.lua_pushnumber(L, (double)fSpeed);
+			LuaDLL.lua_pushnumber(L, fSpeed);
 			result = 1;
 		}
 		catch (Exception e)

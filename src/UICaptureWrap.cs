@@ -72,11 +72,11 @@ public class UICaptureWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object obj = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object obj2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			UnityEngine.Object left = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object right = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			// Unity's overloaded == makes a destroyed component compare equal to nil.
-			bool b = obj == obj2;
-			LuaDLL.lua_pushboolean(L, b);
+			bool equal = left == right;
+			LuaDLL.lua_pushboolean(L, equal);
 			result = 1;
 		}
 		catch (Exception e)
@@ -96,8 +96,8 @@ public class UICaptureWrap
 			// Kept outside the try so the catch can report the nil-index message that names this
 			// field.
 			obj = ToLua.ToObject(L, 1);
-			bool flag = ((UICapture)obj).capture;
-			LuaDLL.lua_pushboolean(L, flag);
+			bool capture = ((UICapture)obj).capture;
+			LuaDLL.lua_pushboolean(L, capture);
 			result = 1;
 		}
 		catch (Exception e)

@@ -509,16 +509,16 @@ public class UnionAdMgr_IOSWrap
 			if (count == 1)
 			{
 				// With only a function, the delegate calls it with the handler's own arguments.
-				System.Delegate obj = LuaInterface.DelegateTraits<UnionAdMgr_IOS.UnionRewardAdHandler>.Create(func);
-				LuaInterface.ToLua.Push(L, obj);
+				System.Delegate callback = LuaInterface.DelegateTraits<UnionAdMgr_IOS.UnionRewardAdHandler>.Create(func);
+				LuaInterface.ToLua.Push(L, callback);
 			}
 			else
 			{
 				// Any second argument must be a table. It is bound as `self`, so the function
 				// receives it before the handler's arguments.
 				LuaInterface.LuaTable self = LuaInterface.ToLua.CheckLuaTable(L, 2);
-				System.Delegate obj = LuaInterface.DelegateTraits<UnionAdMgr_IOS.UnionRewardAdHandler>.Create(func, self);
-				LuaInterface.ToLua.Push(L, obj);
+				System.Delegate callback = LuaInterface.DelegateTraits<UnionAdMgr_IOS.UnionRewardAdHandler>.Create(func, self);
+				LuaInterface.ToLua.Push(L, callback);
 			}
 
 			return 1;
@@ -539,14 +539,14 @@ public class UnionAdMgr_IOSWrap
 
 			if (count == 1)
 			{
-				System.Delegate obj = LuaInterface.DelegateTraits<UnionAdMgr_IOS.UnionFullScreenHandler>.Create(func);
-				LuaInterface.ToLua.Push(L, obj);
+				System.Delegate callback = LuaInterface.DelegateTraits<UnionAdMgr_IOS.UnionFullScreenHandler>.Create(func);
+				LuaInterface.ToLua.Push(L, callback);
 			}
 			else
 			{
 				LuaInterface.LuaTable self = LuaInterface.ToLua.CheckLuaTable(L, 2);
-				System.Delegate obj = LuaInterface.DelegateTraits<UnionAdMgr_IOS.UnionFullScreenHandler>.Create(func, self);
-				LuaInterface.ToLua.Push(L, obj);
+				System.Delegate callback = LuaInterface.DelegateTraits<UnionAdMgr_IOS.UnionFullScreenHandler>.Create(func, self);
+				LuaInterface.ToLua.Push(L, callback);
 			}
 
 			return 1;
